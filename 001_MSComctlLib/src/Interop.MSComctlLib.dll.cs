@@ -1,0 +1,899 @@
+namespace MSComctlLib {
+    using System;
+    /// <summary>
+    /// Event interface for Event notification
+    /// </summary>
+    internal sealed partial class IToolbarEvents_EventProvider : System.IDisposable {
+        private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
+        /// <summary>
+        /// Resolves the connection point and creates the helper list together. It runs on the first
+        /// add and again after removing the last helper has cleared both fields. If the control
+        /// does not expose the event interface, FindConnectionPoint throws and both fields stay
+        /// null.
+        /// </summary>
+        private void Init() {
+            System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null;
+            // The IID of the toolbar's outgoing event interface, which tells the container which
+            // connection point to return.
+            System.Guid tmp = new System.Guid(new byte[] {229, 63, 131, 102, 131, 133, 209, 17, 177, 106, 0, 192, 240, 40, 54, 40});
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
+            m_ConnectionPoint = pCP;
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        public void add_ButtonDropDown(MSComctlLib.IToolbarEvents_ButtonDropDownEventHandler eh) {
+            // Every add and remove locks the same object, so Init, the helper list and the
+            // connection point always change together.
+            System.Threading.Monitor.Enter(this);
+            try {
+                // A null connection point means no helper is advised yet, either because nothing
+                // was ever added or because the last helper was removed.
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                // Each handler gets its own sink helper and its own Advise. The control calls
+                // every advised helper for every event, and a helper forwards only the one
+                // delegate set on it.
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                // The cookie returned here is the only way to detach this helper later. If Advise
+                // throws, the helper is never stored and the lock is still released in finally.
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_ButtonDropDownDelegate = eh;
+                // The helper is listed only after Advise succeeded, so every helper in the list
+                // has a valid cookie.
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        public void remove_ButtonDropDown(MSComctlLib.IToolbarEvents_ButtonDropDownEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                // Count is taken before any removal. The loop always stops after the first match,
+                // either through break or because count was 1, so RemoveAt never shifts items
+                // under a running loop. A handler added twice needs two removes. If nothing
+                // matches, nothing changes.
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    // The list holds helpers for all event kinds, so only helpers whose slot for
+                    // this event is set can match. Delegate Equals compares target and method, so
+                    // a new delegate instance for the same method on the same object still
+                    // matches.
+                    if (((helper.m_ButtonDropDownDelegate != null) 
+                                && helper.m_ButtonDropDownDelegate.Equals(eh))) {
+                        // The helper leaves the list before Unadvise. If Unadvise throws, the
+                        // helper is already gone from the list and the exception passes out after
+                        // the lock is released.
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        // Count is the size before removal. Above 1, other helpers, for this or
+                        // any other event, are still advised, so the connection point is kept.
+                        if ((count > 1)) {
+                            break;
+                        }
+                        // The last helper is gone. Clearing both fields makes the next add call
+                        // Init and look up the connection point again.
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same as add_ButtonDropDown, with the handler in the ButtonMenuClick slot of a fresh
+        /// helper.
+        /// </summary>
+        public void add_ButtonMenuClick(MSComctlLib.IToolbarEvents_ButtonMenuClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_ButtonMenuClickDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same as remove_ButtonDropDown, matching on the ButtonMenuClick slot. The connection
+        /// point is released only when the list held a single helper.
+        /// </summary>
+        public void remove_ButtonMenuClick(MSComctlLib.IToolbarEvents_ButtonMenuClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_ButtonMenuClickDelegate != null) 
+                                && helper.m_ButtonMenuClickDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the OLEDragDrop slot.
+        /// </summary>
+        public void add_OLEDragDrop(MSComctlLib.IToolbarEvents_OLEDragDropEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OLEDragDropDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the OLEDragDrop slot.
+        /// </summary>
+        public void remove_OLEDragDrop(MSComctlLib.IToolbarEvents_OLEDragDropEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_OLEDragDropDelegate != null) 
+                                && helper.m_OLEDragDropDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the OLEDragOver slot.
+        /// </summary>
+        public void add_OLEDragOver(MSComctlLib.IToolbarEvents_OLEDragOverEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OLEDragOverDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the OLEDragOver slot.
+        /// </summary>
+        public void remove_OLEDragOver(MSComctlLib.IToolbarEvents_OLEDragOverEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_OLEDragOverDelegate != null) 
+                                && helper.m_OLEDragOverDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the OLECompleteDrag slot.
+        /// </summary>
+        public void add_OLECompleteDrag(MSComctlLib.IToolbarEvents_OLECompleteDragEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OLECompleteDragDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the OLECompleteDrag slot.
+        /// </summary>
+        public void remove_OLECompleteDrag(MSComctlLib.IToolbarEvents_OLECompleteDragEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_OLECompleteDragDelegate != null) 
+                                && helper.m_OLECompleteDragDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the OLESetData slot.
+        /// </summary>
+        public void add_OLESetData(MSComctlLib.IToolbarEvents_OLESetDataEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OLESetDataDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the OLESetData slot.
+        /// </summary>
+        public void remove_OLESetData(MSComctlLib.IToolbarEvents_OLESetDataEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_OLESetDataDelegate != null) 
+                                && helper.m_OLESetDataDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the OLEGiveFeedback slot.
+        /// </summary>
+        public void add_OLEGiveFeedback(MSComctlLib.IToolbarEvents_OLEGiveFeedbackEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OLEGiveFeedbackDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the OLEGiveFeedback slot.
+        /// </summary>
+        public void remove_OLEGiveFeedback(MSComctlLib.IToolbarEvents_OLEGiveFeedbackEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_OLEGiveFeedbackDelegate != null) 
+                                && helper.m_OLEGiveFeedbackDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the OLEStartDrag slot.
+        /// </summary>
+        public void add_OLEStartDrag(MSComctlLib.IToolbarEvents_OLEStartDragEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OLEStartDragDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the OLEStartDrag slot.
+        /// </summary>
+        public void remove_OLEStartDrag(MSComctlLib.IToolbarEvents_OLEStartDragEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_OLEStartDragDelegate != null) 
+                                && helper.m_OLEStartDragDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the DblClick slot.
+        /// </summary>
+        public void add_DblClick(MSComctlLib.IToolbarEvents_DblClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_DblClickDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the DblClick slot.
+        /// </summary>
+        public void remove_DblClick(MSComctlLib.IToolbarEvents_DblClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_DblClickDelegate != null) 
+                                && helper.m_DblClickDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the MouseUp slot.
+        /// </summary>
+        public void add_MouseUp(MSComctlLib.IToolbarEvents_MouseUpEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_MouseUpDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the MouseUp slot.
+        /// </summary>
+        public void remove_MouseUp(MSComctlLib.IToolbarEvents_MouseUpEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_MouseUpDelegate != null) 
+                                && helper.m_MouseUpDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the MouseMove slot.
+        /// </summary>
+        public void add_MouseMove(MSComctlLib.IToolbarEvents_MouseMoveEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_MouseMoveDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the MouseMove slot.
+        /// </summary>
+        public void remove_MouseMove(MSComctlLib.IToolbarEvents_MouseMoveEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_MouseMoveDelegate != null) 
+                                && helper.m_MouseMoveDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the MouseDown slot.
+        /// </summary>
+        public void add_MouseDown(MSComctlLib.IToolbarEvents_MouseDownEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_MouseDownDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the MouseDown slot.
+        /// </summary>
+        public void remove_MouseDown(MSComctlLib.IToolbarEvents_MouseDownEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_MouseDownDelegate != null) 
+                                && helper.m_MouseDownDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the Click slot.
+        /// </summary>
+        public void add_Click(MSComctlLib.IToolbarEvents_ClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_ClickDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the Click slot.
+        /// </summary>
+        public void remove_Click(MSComctlLib.IToolbarEvents_ClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_ClickDelegate != null) 
+                                && helper.m_ClickDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the Change slot.
+        /// </summary>
+        public void add_Change(MSComctlLib.IToolbarEvents_ChangeEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_ChangeDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the Change slot.
+        /// </summary>
+        public void remove_Change(MSComctlLib.IToolbarEvents_ChangeEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_ChangeDelegate != null) 
+                                && helper.m_ChangeDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, with the handler in the ButtonClick slot.
+        /// </summary>
+        public void add_ButtonClick(MSComctlLib.IToolbarEvents_ButtonClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IToolbarEvents_SinkHelper helper = new IToolbarEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_ButtonClickDelegate = eh;
+                m_aEventSinkHelpers.Add(helper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// Same pattern, matching on the ButtonClick slot.
+        /// </summary>
+        public void remove_ButtonClick(MSComctlLib.IToolbarEvents_ButtonClickEventHandler eh) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; (index < count); index = (index + 1)) {
+                    IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                    if (((helper.m_ButtonClickDelegate != null) 
+                                && helper.m_ButtonClickDelegate.Equals(eh))) {
+                        m_aEventSinkHelpers.RemoveAt(index);
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if ((count > 1)) {
+                            break;
+                        }
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        /// <summary>
+        /// The container must implement UCOMIConnectionPointContainer, or the cast throws
+        /// InvalidCastException. The connection point itself is not looked up until the first
+        /// handler is added.
+        /// </summary>
+        public IToolbarEvents_EventProvider(object container) {
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
+        }
+        ///<summary>
+        /// The Finalize will be called by the GarbageCollector so pretend as if
+        /// the client has called this method.
+        ///</summary>
+        public void Dispose() {
+            Finalize();
+            // Suppressing finalization after the cleanup has run keeps the garbage collector from
+            // running it a second time.
+            System.GC.SuppressFinalize(this);
+        }
+    }
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    internal sealed partial class ListViewEvents_SinkHelper {
+        /// <summary>
+        /// Cookie from Advise for this helper. It stays 0 until set and must be kept to Unadvise
+        /// exactly this sink.
+        /// </summary>
+        public int m_dwCookie;
+        /// <summary>
+        /// Every forwarding method does nothing when its delegate is null. A helper with only one
+        /// delegate set therefore ignores all other events the control sends it.
+        /// </summary>
+        public void ItemCheck(MSComctlLib.ListItem Item) {
+            if ((m_ItemCheckDelegate != null)) {
+                m_ItemCheckDelegate(Item);
+            }
+        }
+        /// <summary>
+        /// All drag-and-drop arguments are passed by ref, so values the handler writes, such as
+        /// effect, go back to the control.
+        /// </summary>
+        public void OLEDragDrop(ref MSComctlLib.DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y) {
+            if ((m_OLEDragDropDelegate != null)) {
+                m_OLEDragDropDelegate(ref data, ref effect, ref button, ref shift, ref x, ref y);
+            }
+        }
+        /// <summary>
+        /// State is also passed by ref, in addition to the same arguments as OLEDragDrop.
+        /// </summary>
+        public void OLEDragOver(ref MSComctlLib.DataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y, ref short state) {
+            if ((m_OLEDragOverDelegate != null)) {
+                m_OLEDragOverDelegate(ref data, ref effect, ref button, ref shift, ref x, ref y, ref state);
+            }
+        }
+        public void OLECompleteDrag(ref int effect) {
+            if ((m_OLECompleteDragDelegate != null)) {
+                m_OLECompleteDragDelegate(ref effect);
+            }
+        }
+        public void OLESetData(ref MSComctlLib.DataObject data, ref short dataFormat) {
+            if ((m_OLESetDataDelegate != null)) {
+                m_OLESetDataDelegate(ref data, ref dataFormat);
+            }
+        }
+        public void OLEGiveFeedback(ref int effect, ref bool defaultCursors) {
+            if ((m_OLEGiveFeedbackDelegate != null)) {
+                m_OLEGiveFeedbackDelegate(ref effect, ref defaultCursors);
+            }
+        }
+        public void OLEStartDrag(ref MSComctlLib.DataObject data, ref int effect) {
+            if ((m_OLEStartDragDelegate != null)) {
+                m_OLEStartDragDelegate(ref data, ref effect);
+            }
+        }
+        public void DblClick() {
+            if ((m_DblClickDelegate != null)) {
+                m_DblClickDelegate();
+            }
+        }
+        public void Click() {
+            if ((m_ClickDelegate != null)) {
+                m_ClickDelegate();
+            }
+        }
+        /// <summary>
+        /// The mouse coordinates are int here, while the drag-and-drop events pass float x and y,
+        /// as their signatures declare.
+        /// </summary>
+        public void MouseUp(short Button, short Shift, int X, int Y) {
+            if ((m_MouseUpDelegate != null)) {
+                m_MouseUpDelegate(Button, Shift, X, Y);
+            }
+        }
+        public void MouseMove(short Button, short Shift, int X, int Y) {
+            if ((m_MouseMoveDelegate != null)) {
+                m_MouseMoveDelegate(Button, Shift, X, Y);
+            }
+        }
+        public void MouseDown(short Button, short Shift, int X, int Y) {
+            if ((m_MouseDownDelegate != null)) {
+                m_MouseDownDelegate(Button, Shift, X, Y);
+            }
+        }
+        /// <summary>
+        /// KeyAscii is by ref, so a value the handler writes replaces the key the control sees.
+        /// </summary>
+        public void KeyPress(ref short KeyAscii) {
+            if ((m_KeyPressDelegate != null)) {
+                m_KeyPressDelegate(ref KeyAscii);
+            }
+        }
+        /// <summary>
+        /// Only KeyCode is by ref. Shift is passed by value, so a handler's change to it is not
+        /// returned.
+        /// </summary>
+        public void KeyUp(ref short KeyCode, short Shift) {
+            if ((m_KeyUpDelegate != null)) {
+                m_KeyUpDelegate(ref KeyCode, Shift);
+            }
+        }
+        public void KeyDown(ref short KeyCode, short Shift) {
+            if ((m_KeyDownDelegate != null)) {
+                m_KeyDownDelegate(ref KeyCode, Shift);
+            }
+        }
+        public void ItemClick(MSComctlLib.ListItem Item) {
+            if ((m_ItemClickDelegate != null)) {
+                m_ItemClickDelegate(Item);
+            }
+        }
+        public void ColumnClick(MSComctlLib.ColumnHeader ColumnHeader) {
+            if ((m_ColumnClickDelegate != null)) {
+                m_ColumnClickDelegate(ColumnHeader);
+            }
+        }
+        /// <summary>
+        /// Cancel and NewString are by ref, so the handler's changes reach the control once the
+        /// edit ends.
+        /// </summary>
+        public void AfterLabelEdit(ref short Cancel, ref string NewString) {
+            if ((m_AfterLabelEditDelegate != null)) {
+                m_AfterLabelEditDelegate(ref Cancel, ref NewString);
+            }
+        }
+        /// <summary>
+        /// Cancel is by ref, so a handler can set it before the edit starts.
+        /// </summary>
+        public void BeforeLabelEdit(ref short Cancel) {
+            if ((m_BeforeLabelEditDelegate != null)) {
+                m_BeforeLabelEditDelegate(ref Cancel);
+            }
+        }
+        /// <summary>
+        /// Internal, so only this assembly creates helpers. Every delegate starts null, so a new
+        /// helper forwards nothing until one slot is set.
+        /// </summary>
+        internal ListViewEvents_SinkHelper() {
+            m_dwCookie = 0;
+            m_ItemCheckDelegate = null;
+            m_OLEDragDropDelegate = null;
+            m_OLEDragOverDelegate = null;
+            m_OLECompleteDragDelegate = null;
+            m_OLESetDataDelegate = null;
+            m_OLEGiveFeedbackDelegate = null;
+            m_OLEStartDragDelegate = null;
+            m_DblClickDelegate = null;
+            m_ClickDelegate = null;
+            m_MouseUpDelegate = null;
+            m_MouseMoveDelegate = null;
+            m_MouseDownDelegate = null;
+            m_KeyPressDelegate = null;
+            m_KeyUpDelegate = null;
+            m_KeyDownDelegate = null;
+            m_ItemClickDelegate = null;
+            m_ColumnClickDelegate = null;
+            m_AfterLabelEditDelegate = null;
+            m_BeforeLabelEditDelegate = null;
+        }
+    }
+}
