@@ -765,7 +765,7 @@ namespace MSComctlLib
 
         public void Dispose()
         {
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Suppressing finalization after the explicit cleanup keeps that cleanup from running
             // again when the object is collected.
             GC.SuppressFinalize(this);

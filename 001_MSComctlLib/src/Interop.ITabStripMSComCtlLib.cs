@@ -1112,7 +1112,7 @@ namespace MSComctlLib
     /// </summary>
     public void Dispose()
     {
-      this.Finalize();
+      typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
       GC.SuppressFinalize((object) this);
     }
   }

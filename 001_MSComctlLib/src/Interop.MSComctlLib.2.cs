@@ -61,7 +61,7 @@ namespace MSComctlLib
 
     public void Dispose()
     {
-      this.Finalize();
+      typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
       GC.SuppressFinalize((object) this);
     }
   }

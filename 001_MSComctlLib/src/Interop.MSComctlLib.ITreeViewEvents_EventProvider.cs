@@ -9,7 +9,7 @@ namespace MSComctlLib
 	/// container. With ClassInterfaceType.None, no class interface is generated for COM callers.
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
-	internal sealed class ITreeViewEvents_EventProvider : IDisposable
+	internal sealed partial class ITreeViewEvents_EventProvider : IDisposable
 	{
 		/// <summary>
 		/// Set once by the constructor and used by Init to find the connection point.
@@ -1222,6 +1222,8 @@ namespace MSComctlLib
 
 		public void Dispose()
 		{
+			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
+			GC.SuppressFinalize(this);
 		}
 	}
 }

@@ -1029,7 +1029,7 @@ namespace MSComctlLib
         /// </summary>
         public void Dispose()
         {			
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

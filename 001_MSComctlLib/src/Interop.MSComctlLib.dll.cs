@@ -732,7 +732,7 @@ namespace MSComctlLib {
         /// the client has called this method.
         ///</summary>
         public void Dispose() {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Suppressing finalization after the cleanup has run keeps the garbage collector from
             // running it a second time.
             System.GC.SuppressFinalize(this);
