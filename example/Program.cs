@@ -1,12 +1,14 @@
 using System;
 using MSComctlLib;
+using OWC10;
 using Stubs;
 
 namespace Example
 {
     /// <summary>
-    /// Subscribes to a TreeView's events as a caller does, through ITreeViewEvents_Event. The
-    /// TreeView is the stand-in control from stubs/, which fires the events here.
+    /// Subscribes to a TreeView's and a chart's events as a caller does, through
+    /// ITreeViewEvents_Event and IChartEvents_Event. Both controls are the stand-in control from
+    /// stubs/, which fires the events here.
     /// </summary>
     internal static class Program
     {
@@ -44,6 +46,17 @@ namespace Example
             int ran = treeView.Fire<ITreeViewEvents>(sink => sink.NodeClick(clicked))
                 + treeView.Fire<ITreeViewEvents>(sink => sink.BeforeLabelEdit(ref cancelled));
             Console.WriteLine("After the handlers were removed, " + ran + " handlers ran");
+
+            StandInControl chart = new StandInControl(typeof(IChartEvents));
+            IChartEvents_Event chartEvents = ComEvents.Create<IChartEvents_Event>(chart);
+            chartEvents.BeforeKeyPress += (int keyAscii, ref object useDefault) =>
+            {
+                Console.WriteLine("Chart BeforeKeyPress received key " + (char)keyAscii + " and sets UseDefault_ to false");
+                useDefault = false;
+            };
+            object useDefaultBack = true;
+            chart.Fire<IChartEvents>(sink => sink.BeforeKeyPress('Q', ref useDefaultBack));
+            Console.WriteLine("The chart got back UseDefault_ " + useDefaultBack);
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using MSComctlLib;
+using OWC10;
 using Stubs;
 using Xunit;
 
@@ -47,7 +49,20 @@ namespace Interop.Tests
             { "Slider", Make<ISliderEvents, ISliderEvents_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
             { "TabStrip", Make<ITabStripEvents, ITabStripEvents_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
             { "ImageCombo", Make<DImageComboEvents, DImageComboEvents_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
+            { "Chart", Make<IChartEvents, IChartEvents_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
+            { "Range", Make<IRangeEvents, IRangeEvents_Event>((e, h) => e.Change += h.Invoke, (e, h) => e.Change -= h.Invoke, s => s.Change()) },
+            { "Navigation", Make<_NavigationEvent, _NavigationEvent_Event>((e, h) => e.ButtonClick += ButtonClickOf(h), (e, h) => e.ButtonClick -= ButtonClickOf(h), s => s.ButtonClick(0)) },
         };
+
+        private static readonly ConditionalWeakTable<Action, _NavigationEvent_ButtonClickEventHandler> ButtonClickHandlers = new ConditionalWeakTable<Action, _NavigationEvent_ButtonClickEventHandler>();
+
+        /// <summary>
+        /// The same handler for the same action, so that a remove finds what an add advised.
+        /// </summary>
+        private static _NavigationEvent_ButtonClickEventHandler ButtonClickOf(Action handler)
+        {
+            return ButtonClickHandlers.GetValue(handler, action => button => action());
+        }
 
         public static IEnumerable<object[]> Providers
         {

@@ -1540,7 +1540,7 @@ namespace OWC10
         public void Dispose()
         {
             // Runs the teardown now instead of waiting for the garbage collector.
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Comes after the teardown, so the finalizer stays queued if Finalize throws, and is
             // otherwise kept from running a second time.
             GC.SuppressFinalize(this);

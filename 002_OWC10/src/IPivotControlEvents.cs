@@ -1,0 +1,72 @@
+using System.Runtime.InteropServices;
+
+namespace OWC10
+{
+    /// <summary>
+    /// Outgoing event interface that the control calls on every advised sink. The Guid is the
+    /// IID that IPivotControlEvents_EventProvider asks the control's connection point container for.
+    /// </summary>
+    [Guid("F5B39A87-1480-11D3-8549-00C04FAC67D7")]
+    public interface IPivotControlEvents
+    {
+        void BeforeScreenTip(OWC10.ByRef a, object b);
+        void CommandBeforeExecute(object a, OWC10.ByRef b);
+        void CommandChecked(object a, OWC10.ByRef b);
+        void CommandEnabled(object a, OWC10.ByRef b);
+        void CommandExecute(object a, bool b);
+        void CommandTipText(object a, OWC10.ByRef b);
+        void BeforeContextMenu(int a, int b, OWC10.ByRef c, OWC10.ByRef d);
+        void BeforeKeyDown(int a, int b, OWC10.ByRef c);
+        void BeforeKeyPress(int a, OWC10.ByRef b);
+        void BeforeKeyUp(int a, int b, OWC10.ByRef c);
+        void DataChange(PivotDataReasonEnum a);
+        void EndEdit(bool a, OWC10.ByRef b, OWC10.ByRef c, OWC10.ByRef d);
+        void KeyDown(int a, int b);
+        void KeyPress(int a);
+        void KeyUp(int a, int b);
+        void MouseDown(int a, int b, int c, int d);
+        void MouseMove(int a, int b, int c, int d);
+        void MouseUp(int a, int b, int c, int d);
+        void PivotTableChange(PivotTableReasonEnum a);
+        void StartEdit(object a, object b, OWC10.ByRef c, OWC10.ByRef d, OWC10.ByRef e, OWC10.ByRef f, OWC10.ByRef g);
+        void ViewChange(PivotViewReasonEnum a);
+        void BeforeQuery();
+        void OnConnect();
+        void OnDisconnect();
+        void Query();
+        void SelectionChange();
+        void Click();
+        void DblClick();
+        void MouseWheel(bool a, int b);
+    }
+
+    public delegate void IPivotControlEvents_BeforeScreenTipEventHandler(OWC10.ByRef a, object b);
+    public delegate void IPivotControlEvents_CommandBeforeExecuteEventHandler(object a, OWC10.ByRef b);
+    public delegate void IPivotControlEvents_CommandCheckedEventHandler(object a, OWC10.ByRef b);
+    public delegate void IPivotControlEvents_CommandEnabledEventHandler(object a, OWC10.ByRef b);
+    public delegate void IPivotControlEvents_CommandExecuteEventHandler(object a, bool b);
+    public delegate void IPivotControlEvents_CommandTipTextEventHandler(object a, OWC10.ByRef b);
+    public delegate void IPivotControlEvents_BeforeContextMenuEventHandler(int a, int b, OWC10.ByRef c, OWC10.ByRef d);
+    public delegate void IPivotControlEvents_BeforeKeyDownEventHandler(int a, int b, OWC10.ByRef c);
+    public delegate void IPivotControlEvents_BeforeKeyPressEventHandler(int a, OWC10.ByRef b);
+    public delegate void IPivotControlEvents_BeforeKeyUpEventHandler(int a, int b, OWC10.ByRef c);
+    public delegate void IPivotControlEvents_DataChangeEventHandler(PivotDataReasonEnum a);
+    public delegate void IPivotControlEvents_EndEditEventHandler(bool a, OWC10.ByRef b, OWC10.ByRef c, OWC10.ByRef d);
+    public delegate void IPivotControlEvents_KeyDownEventHandler(int a, int b);
+    public delegate void IPivotControlEvents_KeyPressEventHandler(int a);
+    public delegate void IPivotControlEvents_KeyUpEventHandler(int a, int b);
+    public delegate void IPivotControlEvents_MouseDownEventHandler(int a, int b, int c, int d);
+    public delegate void IPivotControlEvents_MouseMoveEventHandler(int a, int b, int c, int d);
+    public delegate void IPivotControlEvents_MouseUpEventHandler(int a, int b, int c, int d);
+    public delegate void IPivotControlEvents_PivotTableChangeEventHandler(PivotTableReasonEnum a);
+    public delegate void IPivotControlEvents_StartEditEventHandler(object a, object b, OWC10.ByRef c, OWC10.ByRef d, OWC10.ByRef e, OWC10.ByRef f, OWC10.ByRef g);
+    public delegate void IPivotControlEvents_ViewChangeEventHandler(PivotViewReasonEnum a);
+    public delegate void IPivotControlEvents_BeforeQueryEventHandler();
+    public delegate void IPivotControlEvents_OnConnectEventHandler();
+    public delegate void IPivotControlEvents_OnDisconnectEventHandler();
+    public delegate void IPivotControlEvents_QueryEventHandler();
+    public delegate void IPivotControlEvents_SelectionChangeEventHandler();
+    public delegate void IPivotControlEvents_ClickEventHandler();
+    public delegate void IPivotControlEvents_DblClickEventHandler();
+    public delegate void IPivotControlEvents_MouseWheelEventHandler(bool a, int b);
+}

@@ -1,0 +1,74 @@
+using System.Runtime.InteropServices;
+
+namespace OWC10 {
+    /// <summary>
+    /// Outgoing event interface that the control calls on every advised sink. The Guid is the
+    /// IID that ISpreadsheetEventSink_EventProvider asks the control's connection point container for.
+    /// </summary>
+    [Guid("F5B39A75-1480-11D3-8549-00C04FAC67D7")]
+    public interface ISpreadsheetEventSink {
+        void ViewChange(Range ViewArea);
+        void StartEdit(object Target, ByRef X, ByRef Y, ByRef Value);
+        void SheetFollowHyperlink(Worksheet Sh, Hyperlink Target);
+        void SheetDeactivate(Worksheet Sh);
+        void SheetChange(Worksheet Sh, Range Target);
+        void SheetCalculate(Worksheet Sh);
+        void SheetActivate(Worksheet Sh);
+        void SelectionChanging(Range Target);
+        void SelectionChange();
+        void MouseWheel(bool Forward, int Count);
+        void MouseUp(int Button, int Shift, int X, int Y);
+        void MouseOver(int Button, int Shift, Range Target);
+        void MouseOut(int Button, int Shift, Range Target);
+        void MouseDown(int Button, int Shift, int X, int Y);
+        void LoadCompleted();
+        void KeyUp(int KeyCode, int Shift);
+        void KeyPress(int KeyAscii);
+        void KeyDown(int KeyCode, int Shift);
+        void Initialize();
+        void EndEdit(bool Cancel, ByRef X, ByRef Y, ByRef Value);
+        void DblClick();
+        void CommandExecute(object CommandSource, bool UICues);
+        void CommandBeforeExecute(object CommandSource, ByRef Cancel);
+        void CommandTipText(object CommandSource, ByRef CommandTipText);
+        void CommandChecked(object CommandSource, ByRef CommandChecked);
+        void CommandEnabled(object CommandSource, ByRef CommandEnabled);
+        void Click();
+        void BeforeKeyUp(int KeyCode, int Shift, ByRef Handled);
+        void BeforeKeyPress(int KeyAscii, ByRef Handled);
+        void BeforeKeyDown(int KeyCode, int Shift, ByRef Handled);
+        void BeforeContextMenu(int X, int Y, ByRef CommandBar, ByRef Handled);
+    }
+
+    public delegate void ISpreadsheetEventSink_ViewChangeEventHandler(Range ViewArea);
+    public delegate void ISpreadsheetEventSink_StartEditEventHandler(object Target, ByRef X, ByRef Y, ByRef Value);
+    public delegate void ISpreadsheetEventSink_SheetFollowHyperlinkEventHandler(Worksheet Sh, Hyperlink Target);
+    public delegate void ISpreadsheetEventSink_SheetDeactivateEventHandler(Worksheet Sh);
+    public delegate void ISpreadsheetEventSink_SheetChangeEventHandler(Worksheet Sh, Range Target);
+    public delegate void ISpreadsheetEventSink_SheetCalculateEventHandler(Worksheet Sh);
+    public delegate void ISpreadsheetEventSink_SheetActivateEventHandler(Worksheet Sh);
+    public delegate void ISpreadsheetEventSink_SelectionChangingEventHandler(Range Target);
+    public delegate void ISpreadsheetEventSink_SelectionChangeEventHandler();
+    public delegate void ISpreadsheetEventSink_MouseWheelEventHandler(bool Forward, int Count);
+    public delegate void ISpreadsheetEventSink_MouseUpEventHandler(int Button, int Shift, int X, int Y);
+    public delegate void ISpreadsheetEventSink_MouseOverEventHandler(int Button, int Shift, Range Target);
+    public delegate void ISpreadsheetEventSink_MouseOutEventHandler(int Button, int Shift, Range Target);
+    public delegate void ISpreadsheetEventSink_MouseDownEventHandler(int Button, int Shift, int X, int Y);
+    public delegate void ISpreadsheetEventSink_LoadCompletedEventHandler();
+    public delegate void ISpreadsheetEventSink_KeyUpEventHandler(int KeyCode, int Shift);
+    public delegate void ISpreadsheetEventSink_KeyPressEventHandler(int KeyAscii);
+    public delegate void ISpreadsheetEventSink_KeyDownEventHandler(int KeyCode, int Shift);
+    public delegate void ISpreadsheetEventSink_InitializeEventHandler();
+    public delegate void ISpreadsheetEventSink_EndEditEventHandler(bool Cancel, ByRef X, ByRef Y, ByRef Value);
+    public delegate void ISpreadsheetEventSink_DblClickEventHandler();
+    public delegate void ISpreadsheetEventSink_CommandExecuteEventHandler(object CommandSource, bool UICues);
+    public delegate void ISpreadsheetEventSink_CommandBeforeExecuteEventHandler(object CommandSource, ByRef Cancel);
+    public delegate void ISpreadsheetEventSink_CommandTipTextEventHandler(object CommandSource, ByRef CommandTipText);
+    public delegate void ISpreadsheetEventSink_CommandCheckedEventHandler(object CommandSource, ByRef CommandChecked);
+    public delegate void ISpreadsheetEventSink_CommandEnabledEventHandler(object CommandSource, ByRef CommandEnabled);
+    public delegate void ISpreadsheetEventSink_ClickEventHandler();
+    public delegate void ISpreadsheetEventSink_BeforeKeyUpEventHandler(int KeyCode, int Shift, ByRef Handled);
+    public delegate void ISpreadsheetEventSink_BeforeKeyPressEventHandler(int KeyAscii, ByRef Handled);
+    public delegate void ISpreadsheetEventSink_BeforeKeyDownEventHandler(int KeyCode, int Shift, ByRef Handled);
+    public delegate void ISpreadsheetEventSink_BeforeContextMenuEventHandler(int X, int Y, ByRef CommandBar, ByRef Handled);
+}
