@@ -11,6 +11,8 @@ namespace Interop.Tests
     public class OWC10Tests
     {
         private sealed class TestChartDraw : ChChartDraw { }
+        private sealed class TestWorksheet : Worksheet { }
+        private sealed class TestRange : Range { }
 
         [Fact]
         public void Chart()
@@ -81,6 +83,67 @@ namespace Interop.Tests
             clicked = null;
             Assert.Equal(0, control.Fire<_NavigationEvent>(sink => sink.ButtonClick((NavButtonEnum)3)));
             Assert.Null(clicked);
+        }
+
+        [Fact]
+        public void PivotTable()
+        {
+            StandInControl control = new StandInControl(typeof(IPivotControlEvents));
+            IPivotControlEvents_Event events = ComEvents.Create<IPivotControlEvents_Event>(control);
+            string received = null;
+            IPivotControlEvents_BeforeKeyDownEventHandler onBeforeKeyDown = (keyCode, shift, cancel) =>
+            {
+                received = keyCode + " " + shift + " " + cancel.Value;
+                cancel.Value = true;
+            };
+            events.BeforeKeyDown += onBeforeKeyDown;
+
+            StandInByRef cancelled = new StandInByRef(false);
+            control.Fire<IPivotControlEvents>(sink => sink.BeforeKeyDown(40, 1, cancelled));
+            Assert.Equal("40 1 False", received);
+            Assert.Equal(true, cancelled.Value);
+
+            events.BeforeKeyDown -= onBeforeKeyDown;
+            received = null;
+            Assert.Equal(0, control.Fire<IPivotControlEvents>(sink => sink.BeforeKeyDown(40, 1, cancelled)));
+            Assert.Null(received);
+        }
+
+        [Fact]
+        public void Spreadsheet()
+        {
+            StandInControl control = new StandInControl(typeof(ISpreadsheetEventSink));
+            ISpreadsheetEventSink_Event events = ComEvents.Create<ISpreadsheetEventSink_Event>(control);
+            Worksheet sheet = new TestWorksheet();
+            Range cells = new TestRange();
+            object changedSheet = null, changedCells = null;
+            string received = null;
+            ISpreadsheetEventSink_SheetChangeEventHandler onSheetChange = (sh, target) =>
+            {
+                changedSheet = sh;
+                changedCells = target;
+            };
+            ISpreadsheetEventSink_EndEditEventHandler onEndEdit = (cancel, x, y, value) =>
+            {
+                received = cancel + " " + x.Value + " " + y.Value + " " + value.Value;
+                value.Value = "=A1*2";
+            };
+            events.SheetChange += onSheetChange;
+            events.EndEdit += onEndEdit;
+
+            control.Fire<ISpreadsheetEventSink>(sink => sink.SheetChange(sheet, cells));
+            StandInByRef edited = new StandInByRef("=A1");
+            control.Fire<ISpreadsheetEventSink>(sink => sink.EndEdit(false, new StandInByRef(3), new StandInByRef(2), edited));
+            Assert.Same(sheet, changedSheet);
+            Assert.Same(cells, changedCells);
+            Assert.Equal("False 3 2 =A1", received);
+            Assert.Equal("=A1*2", edited.Value);
+
+            events.SheetChange -= onSheetChange;
+            events.EndEdit -= onEndEdit;
+            changedSheet = null;
+            Assert.Equal(0, control.Fire<ISpreadsheetEventSink>(sink => sink.SheetChange(sheet, cells)));
+            Assert.Null(changedSheet);
         }
     }
 }

@@ -52,6 +52,8 @@ namespace Interop.Tests
             { "Chart", Make<IChartEvents, IChartEvents_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
             { "Range", Make<IRangeEvents, IRangeEvents_Event>((e, h) => e.Change += h.Invoke, (e, h) => e.Change -= h.Invoke, s => s.Change()) },
             { "Navigation", Make<_NavigationEvent, _NavigationEvent_Event>((e, h) => e.ButtonClick += ButtonClickOf(h), (e, h) => e.ButtonClick -= ButtonClickOf(h), s => s.ButtonClick(0)) },
+            { "PivotTable", Make<IPivotControlEvents, IPivotControlEvents_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
+            { "Spreadsheet", Make<ISpreadsheetEventSink, ISpreadsheetEventSink_Event>((e, h) => e.Click += h.Invoke, (e, h) => e.Click -= h.Invoke, s => s.Click()) },
         };
 
         private static readonly ConditionalWeakTable<Action, _NavigationEvent_ButtonClickEventHandler> ButtonClickHandlers = new ConditionalWeakTable<Action, _NavigationEvent_ButtonClickEventHandler>();

@@ -69,4 +69,42 @@ namespace OWC10
     public delegate void IPivotControlEvents_ClickEventHandler();
     public delegate void IPivotControlEvents_DblClickEventHandler();
     public delegate void IPivotControlEvents_MouseWheelEventHandler(bool a, int b);
+
+    /// <summary>
+    /// What a caller subscribes through: the runtime creates IPivotControlEvents_EventProvider for
+    /// the control and hands it back as this interface.
+    /// </summary>
+    [ComEventInterface(typeof(IPivotControlEvents), typeof(IPivotControlEvents_EventProvider))]
+    public interface IPivotControlEvents_Event
+    {
+        event IPivotControlEvents_BeforeScreenTipEventHandler BeforeScreenTip;
+        event IPivotControlEvents_CommandBeforeExecuteEventHandler CommandBeforeExecute;
+        event IPivotControlEvents_CommandCheckedEventHandler CommandChecked;
+        event IPivotControlEvents_CommandEnabledEventHandler CommandEnabled;
+        event IPivotControlEvents_CommandExecuteEventHandler CommandExecute;
+        event IPivotControlEvents_CommandTipTextEventHandler CommandTipText;
+        event IPivotControlEvents_BeforeContextMenuEventHandler BeforeContextMenu;
+        event IPivotControlEvents_BeforeKeyDownEventHandler BeforeKeyDown;
+        event IPivotControlEvents_BeforeKeyPressEventHandler BeforeKeyPress;
+        event IPivotControlEvents_BeforeKeyUpEventHandler BeforeKeyUp;
+        event IPivotControlEvents_DataChangeEventHandler DataChange;
+        event IPivotControlEvents_EndEditEventHandler EndEdit;
+        event IPivotControlEvents_KeyDownEventHandler KeyDown;
+        event IPivotControlEvents_KeyPressEventHandler KeyPress;
+        event IPivotControlEvents_KeyUpEventHandler KeyUp;
+        event IPivotControlEvents_MouseDownEventHandler MouseDown;
+        event IPivotControlEvents_MouseMoveEventHandler MouseMove;
+        event IPivotControlEvents_MouseUpEventHandler MouseUp;
+        event IPivotControlEvents_PivotTableChangeEventHandler PivotTableChange;
+        event IPivotControlEvents_StartEditEventHandler StartEdit;
+        event IPivotControlEvents_ViewChangeEventHandler ViewChange;
+        event IPivotControlEvents_BeforeQueryEventHandler BeforeQuery;
+        event IPivotControlEvents_OnConnectEventHandler OnConnect;
+        event IPivotControlEvents_OnDisconnectEventHandler OnDisconnect;
+        event IPivotControlEvents_QueryEventHandler Query;
+        event IPivotControlEvents_SelectionChangeEventHandler SelectionChange;
+        event IPivotControlEvents_ClickEventHandler Click;
+        event IPivotControlEvents_DblClickEventHandler DblClick;
+        event IPivotControlEvents_MouseWheelEventHandler MouseWheel;
+    }
 }

@@ -71,4 +71,43 @@ namespace OWC10 {
     public delegate void ISpreadsheetEventSink_BeforeKeyPressEventHandler(int KeyAscii, ByRef Handled);
     public delegate void ISpreadsheetEventSink_BeforeKeyDownEventHandler(int KeyCode, int Shift, ByRef Handled);
     public delegate void ISpreadsheetEventSink_BeforeContextMenuEventHandler(int X, int Y, ByRef CommandBar, ByRef Handled);
+
+    /// <summary>
+    /// What a caller subscribes through: the runtime creates ISpreadsheetEventSink_EventProvider for
+    /// the control and hands it back as this interface.
+    /// </summary>
+    [ComEventInterface(typeof(ISpreadsheetEventSink), typeof(ISpreadsheetEventSink_EventProvider))]
+    public interface ISpreadsheetEventSink_Event {
+        event ISpreadsheetEventSink_ViewChangeEventHandler ViewChange;
+        event ISpreadsheetEventSink_StartEditEventHandler StartEdit;
+        event ISpreadsheetEventSink_SheetFollowHyperlinkEventHandler SheetFollowHyperlink;
+        event ISpreadsheetEventSink_SheetDeactivateEventHandler SheetDeactivate;
+        event ISpreadsheetEventSink_SheetChangeEventHandler SheetChange;
+        event ISpreadsheetEventSink_SheetCalculateEventHandler SheetCalculate;
+        event ISpreadsheetEventSink_SheetActivateEventHandler SheetActivate;
+        event ISpreadsheetEventSink_SelectionChangingEventHandler SelectionChanging;
+        event ISpreadsheetEventSink_SelectionChangeEventHandler SelectionChange;
+        event ISpreadsheetEventSink_MouseWheelEventHandler MouseWheel;
+        event ISpreadsheetEventSink_MouseUpEventHandler MouseUp;
+        event ISpreadsheetEventSink_MouseOverEventHandler MouseOver;
+        event ISpreadsheetEventSink_MouseOutEventHandler MouseOut;
+        event ISpreadsheetEventSink_MouseDownEventHandler MouseDown;
+        event ISpreadsheetEventSink_LoadCompletedEventHandler LoadCompleted;
+        event ISpreadsheetEventSink_KeyUpEventHandler KeyUp;
+        event ISpreadsheetEventSink_KeyPressEventHandler KeyPress;
+        event ISpreadsheetEventSink_KeyDownEventHandler KeyDown;
+        event ISpreadsheetEventSink_InitializeEventHandler Initialize;
+        event ISpreadsheetEventSink_EndEditEventHandler EndEdit;
+        event ISpreadsheetEventSink_DblClickEventHandler DblClick;
+        event ISpreadsheetEventSink_CommandExecuteEventHandler CommandExecute;
+        event ISpreadsheetEventSink_CommandBeforeExecuteEventHandler CommandBeforeExecute;
+        event ISpreadsheetEventSink_CommandTipTextEventHandler CommandTipText;
+        event ISpreadsheetEventSink_CommandCheckedEventHandler CommandChecked;
+        event ISpreadsheetEventSink_CommandEnabledEventHandler CommandEnabled;
+        event ISpreadsheetEventSink_ClickEventHandler Click;
+        event ISpreadsheetEventSink_BeforeKeyUpEventHandler BeforeKeyUp;
+        event ISpreadsheetEventSink_BeforeKeyPressEventHandler BeforeKeyPress;
+        event ISpreadsheetEventSink_BeforeKeyDownEventHandler BeforeKeyDown;
+        event ISpreadsheetEventSink_BeforeContextMenuEventHandler BeforeContextMenu;
+    }
 }
