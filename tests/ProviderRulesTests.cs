@@ -80,6 +80,7 @@ namespace Interop.Tests
             object events = c.Create(control);
             int first = 0, second = 0;
             Action one = () => first++, two = () => second++, neverAdded = () => { };
+            c.Remove(events, neverAdded);
             c.Add(events, one);
             c.Add(events, two);
             Assert.Equal(2, c.Fire(control));
@@ -92,6 +93,7 @@ namespace Interop.Tests
             c.Fire(control);
             Assert.Equal(1, first);
             Assert.Equal(2, second);
+            c.Remove(events, two);
             c.Remove(events, two);
             Assert.Equal(0, c.Advised(control));
             Assert.Equal(1, control.Lookups);

@@ -94,7 +94,7 @@ namespace MSComctlLib {
             try {
                 // Read before any removal, so it counts the helper about to go. Example: two
                 // handlers subscribed gives 2 here.
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     // Delegate equality compares target and method, so a new delegate made from
@@ -153,7 +153,7 @@ namespace MSComctlLib {
         public void remove_OLEDragOver(MSComctlLib.DImageComboEvents_OLEDragOverEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_OLEDragOverDelegate != null) 
@@ -204,7 +204,7 @@ namespace MSComctlLib {
         public void remove_OLECompleteDrag(MSComctlLib.DImageComboEvents_OLECompleteDragEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_OLECompleteDragDelegate != null) 
@@ -253,7 +253,7 @@ namespace MSComctlLib {
         public void remove_OLESetData(MSComctlLib.DImageComboEvents_OLESetDataEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_OLESetDataDelegate != null) 
@@ -303,7 +303,7 @@ namespace MSComctlLib {
         public void remove_OLEGiveFeedback(MSComctlLib.DImageComboEvents_OLEGiveFeedbackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_OLEGiveFeedbackDelegate != null) 
@@ -352,7 +352,7 @@ namespace MSComctlLib {
         public void remove_OLEStartDrag(MSComctlLib.DImageComboEvents_OLEStartDragEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_OLEStartDragDelegate != null) 
@@ -401,7 +401,7 @@ namespace MSComctlLib {
         public void remove_KeyPress(MSComctlLib.DImageComboEvents_KeyPressEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_KeyPressDelegate != null) 
@@ -450,7 +450,7 @@ namespace MSComctlLib {
         public void remove_KeyUp(MSComctlLib.DImageComboEvents_KeyUpEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_KeyUpDelegate != null) 
@@ -499,7 +499,7 @@ namespace MSComctlLib {
         public void remove_KeyDown(MSComctlLib.DImageComboEvents_KeyDownEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_KeyDownDelegate != null) 
@@ -548,7 +548,7 @@ namespace MSComctlLib {
         public void remove_Click(MSComctlLib.DImageComboEvents_ClickEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_ClickDelegate != null) 
@@ -597,7 +597,7 @@ namespace MSComctlLib {
         public void remove_Dropdown(MSComctlLib.DImageComboEvents_DropdownEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_DropdownDelegate != null) 
@@ -646,7 +646,7 @@ namespace MSComctlLib {
         public void remove_Change(MSComctlLib.DImageComboEvents_ChangeEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if ((((helper.m_ChangeDelegate != null) 

@@ -84,7 +84,7 @@ namespace MSComctlLib
             {
                 // count is read before RemoveAt, so a value of 1 here means the list is empty once
                 // this helper is removed.
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 // The do-while body always runs once, so an empty list has to be skipped here.
                 if (0 < count)
@@ -146,7 +146,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -199,7 +199,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -252,7 +252,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -305,7 +305,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -358,7 +358,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -411,7 +411,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -464,7 +464,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -517,7 +517,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -570,7 +570,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -623,7 +623,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -676,7 +676,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -729,7 +729,7 @@ namespace MSComctlLib
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {

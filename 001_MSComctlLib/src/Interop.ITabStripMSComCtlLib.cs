@@ -279,7 +279,7 @@ namespace MSComctlLib
       {
         // The count is read before RemoveAt, so count <= 1 below means the list has just become
         // empty.
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         // With no helpers in the list there is nothing to unadvise.
         if (0 >= count)
@@ -348,7 +348,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -408,7 +408,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -468,7 +468,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -528,7 +528,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -588,7 +588,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -648,7 +648,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -708,7 +708,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -768,7 +768,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -828,7 +828,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -888,7 +888,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -948,7 +948,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -1008,7 +1008,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;
@@ -1068,7 +1068,7 @@ namespace MSComctlLib
       Monitor.Enter((object) this);
       try
       {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 >= count)
           return;

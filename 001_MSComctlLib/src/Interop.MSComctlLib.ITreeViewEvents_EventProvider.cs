@@ -111,7 +111,7 @@ namespace MSComctlLib
 			{
 				// The count is taken once, before any removal, and is used both as the loop bound
 				// and to detect the last handler.
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -182,7 +182,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -238,7 +238,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -294,7 +294,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -350,7 +350,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -406,7 +406,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -462,7 +462,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -518,7 +518,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -574,7 +574,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -630,7 +630,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -686,7 +686,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -742,7 +742,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -798,7 +798,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -854,7 +854,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -910,7 +910,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -966,7 +966,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -1022,7 +1022,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -1078,7 +1078,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -1134,7 +1134,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -1190,7 +1190,7 @@ namespace MSComctlLib
 			Monitor.Enter(this);
 			try
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 					ITreeViewEvents_SinkHelper ITreeViewEvents_SinkHelper = (ITreeViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];

@@ -209,7 +209,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 // nCount is read once before the loop. That works only because the loop leaves
                 // through break right after RemoveAt shrinks the list.
@@ -300,7 +300,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -387,7 +387,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -473,7 +473,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -559,7 +559,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -643,7 +643,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -727,7 +727,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -810,7 +810,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -894,7 +894,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   
@@ -977,7 +977,7 @@ namespace MSComctlLib
             try
             {
                 // Get current array count.
-                int nCount = m_aEventSinkHelpers.Count;
+                int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int i = 0; i < nCount; i++)
                 {   

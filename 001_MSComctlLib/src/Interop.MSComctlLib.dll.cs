@@ -57,7 +57,7 @@ namespace MSComctlLib {
                 // either through break or because count was 1, so RemoveAt never shifts items
                 // under a running loop. A handler added twice needs two removes. If nothing
                 // matches, nothing changes.
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     // The list holds helpers for all event kinds, so only helpers whose slot for
@@ -115,7 +115,7 @@ namespace MSComctlLib {
         public void remove_ButtonMenuClick(MSComctlLib.IToolbarEvents_ButtonMenuClickEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_ButtonMenuClickDelegate != null) 
@@ -160,7 +160,7 @@ namespace MSComctlLib {
         public void remove_OLEDragDrop(MSComctlLib.IToolbarEvents_OLEDragDropEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_OLEDragDropDelegate != null) 
@@ -205,7 +205,7 @@ namespace MSComctlLib {
         public void remove_OLEDragOver(MSComctlLib.IToolbarEvents_OLEDragOverEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_OLEDragOverDelegate != null) 
@@ -250,7 +250,7 @@ namespace MSComctlLib {
         public void remove_OLECompleteDrag(MSComctlLib.IToolbarEvents_OLECompleteDragEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_OLECompleteDragDelegate != null) 
@@ -295,7 +295,7 @@ namespace MSComctlLib {
         public void remove_OLESetData(MSComctlLib.IToolbarEvents_OLESetDataEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_OLESetDataDelegate != null) 
@@ -340,7 +340,7 @@ namespace MSComctlLib {
         public void remove_OLEGiveFeedback(MSComctlLib.IToolbarEvents_OLEGiveFeedbackEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_OLEGiveFeedbackDelegate != null) 
@@ -385,7 +385,7 @@ namespace MSComctlLib {
         public void remove_OLEStartDrag(MSComctlLib.IToolbarEvents_OLEStartDragEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_OLEStartDragDelegate != null) 
@@ -430,7 +430,7 @@ namespace MSComctlLib {
         public void remove_DblClick(MSComctlLib.IToolbarEvents_DblClickEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_DblClickDelegate != null) 
@@ -475,7 +475,7 @@ namespace MSComctlLib {
         public void remove_MouseUp(MSComctlLib.IToolbarEvents_MouseUpEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_MouseUpDelegate != null) 
@@ -520,7 +520,7 @@ namespace MSComctlLib {
         public void remove_MouseMove(MSComctlLib.IToolbarEvents_MouseMoveEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_MouseMoveDelegate != null) 
@@ -565,7 +565,7 @@ namespace MSComctlLib {
         public void remove_MouseDown(MSComctlLib.IToolbarEvents_MouseDownEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_MouseDownDelegate != null) 
@@ -610,7 +610,7 @@ namespace MSComctlLib {
         public void remove_Click(MSComctlLib.IToolbarEvents_ClickEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_ClickDelegate != null) 
@@ -655,7 +655,7 @@ namespace MSComctlLib {
         public void remove_Change(MSComctlLib.IToolbarEvents_ChangeEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_ChangeDelegate != null) 
@@ -700,7 +700,7 @@ namespace MSComctlLib {
         public void remove_ButtonClick(MSComctlLib.IToolbarEvents_ButtonClickEventHandler eh) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     IToolbarEvents_SinkHelper helper = ((IToolbarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if (((helper.m_ButtonClickDelegate != null) 

@@ -64,7 +64,7 @@ namespace MSComctlLib {
             try {
                 // The count is read once. It both bounds the loop and decides whether this removal
                 // empties the list.
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     // With no sinks the do-while body must not run, because it reads index 0
@@ -141,7 +141,7 @@ namespace MSComctlLib {
         public void remove_OLEDragDrop(ListViewEvents_OLEDragDropEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -196,7 +196,7 @@ namespace MSComctlLib {
         public void remove_OLEDragOver(ListViewEvents_OLEDragOverEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -250,7 +250,7 @@ namespace MSComctlLib {
         public void remove_OLECompleteDrag(ListViewEvents_OLECompleteDragEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -305,7 +305,7 @@ namespace MSComctlLib {
         public void remove_OLESetData(ListViewEvents_OLESetDataEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -359,7 +359,7 @@ namespace MSComctlLib {
         public void remove_OLEGiveFeedback(ListViewEvents_OLEGiveFeedbackEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -414,7 +414,7 @@ namespace MSComctlLib {
         public void remove_OLEStartDrag(ListViewEvents_OLEStartDragEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -469,7 +469,7 @@ namespace MSComctlLib {
         public void remove_DblClick(ListViewEvents_DblClickEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -523,7 +523,7 @@ namespace MSComctlLib {
         public void remove_Click(ListViewEvents_ClickEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -578,7 +578,7 @@ namespace MSComctlLib {
         public void remove_MouseUp(ListViewEvents_MouseUpEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -633,7 +633,7 @@ namespace MSComctlLib {
         public void remove_MouseMove(ListViewEvents_MouseMoveEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -687,7 +687,7 @@ namespace MSComctlLib {
         public void remove_MouseDown(ListViewEvents_MouseDownEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -741,7 +741,7 @@ namespace MSComctlLib {
         public void remove_KeyPress(ListViewEvents_KeyPressEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -796,7 +796,7 @@ namespace MSComctlLib {
         public void remove_KeyUp(ListViewEvents_KeyUpEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -850,7 +850,7 @@ namespace MSComctlLib {
         public void remove_KeyDown(ListViewEvents_KeyDownEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -905,7 +905,7 @@ namespace MSComctlLib {
         public void remove_ItemClick(ListViewEvents_ItemClickEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -960,7 +960,7 @@ namespace MSComctlLib {
         public void remove_ColumnClick(ListViewEvents_ColumnClickEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -1014,7 +1014,7 @@ namespace MSComctlLib {
         public void remove_AfterLabelEdit(ListViewEvents_AfterLabelEditEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {
@@ -1069,7 +1069,7 @@ namespace MSComctlLib {
         public void remove_BeforeLabelEdit(ListViewEvents_BeforeLabelEditEventHandler eventHandler) {
             Monitor.Enter(this);
             try {
-                int numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 {
                     int iCounter = 0;
                     if (0 < numEventSinkHelpers) {

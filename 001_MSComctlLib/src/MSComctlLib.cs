@@ -256,7 +256,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 // nSinks is read once before the loop. That only holds because the loop breaks
                 // right after its single RemoveAt.
                 for (int i = 0; i < nSinks; i++) {
@@ -332,7 +332,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Same matching rules as the OLEDragDrop remove: one match per call, null
@@ -398,7 +398,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // A helper added for another event has a null delegate here and is skipped.
@@ -464,7 +464,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Only the first helper holding an equal delegate is released.
@@ -529,7 +529,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // A handler added twice needs two removes.
@@ -593,7 +593,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Delegates match by target and method, not by reference.
@@ -657,7 +657,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Only the first helper holding an equal Change delegate is released per call.
@@ -723,7 +723,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Helpers added for other events have no Scroll delegate and are skipped.
@@ -788,7 +788,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // The first matching helper is released; a duplicate stays registered.
@@ -853,7 +853,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // A null value matches nothing, so the call does nothing.
@@ -917,7 +917,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Same matching rules as the other remove methods.
@@ -981,7 +981,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Only one registration is released per call.
@@ -1045,7 +1045,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Helpers added for other events are skipped by the null check.
@@ -1109,7 +1109,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // The first equal delegate is released and the loop stops.
@@ -1173,7 +1173,7 @@ namespace MSComctlLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Search for the sink matching the input delegate.
-                int nSinks = m_aEventSinkHelpers.Count;
+                int nSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < nSinks; i++) {
                     ISliderEvents_SinkHelper SinkHelper = (ISliderEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Same matching rules: first match only, null never matches.

@@ -121,7 +121,7 @@ namespace OWC10
             {
                 // Captured before any removal, so a value of 1 later means the list has just
                 // become empty.
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -187,7 +187,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -243,7 +243,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -299,7 +299,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -355,7 +355,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -411,7 +411,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -467,7 +467,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -523,7 +523,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -579,7 +579,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -634,7 +634,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -689,7 +689,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -744,7 +744,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -800,7 +800,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -855,7 +855,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -910,7 +910,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -966,7 +966,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1021,7 +1021,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1076,7 +1076,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1130,7 +1130,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1185,7 +1185,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1239,7 +1239,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1294,7 +1294,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1349,7 +1349,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1404,7 +1404,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1459,7 +1459,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];
@@ -1514,7 +1514,7 @@ namespace OWC10
             Monitor.Enter(this);
             try 
             {
-                int iSinkCount = m_aEventSinkHelpers.Count;
+                int iSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int iSink = 0; iSink < iSinkCount; iSink++)
                 {
                     IChartEvents_SinkHelper tmpSinkHelper = (IChartEvents_SinkHelper)m_aEventSinkHelpers[iSink];

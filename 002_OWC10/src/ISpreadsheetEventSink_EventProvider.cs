@@ -41,7 +41,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_ViewChangeDelegate != null)
@@ -79,7 +79,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_StartEditDelegate != null)
@@ -117,7 +117,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SheetFollowHyperlinkDelegate != null)
@@ -155,7 +155,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SheetDeactivateDelegate != null)
@@ -193,7 +193,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SheetChangeDelegate != null)
@@ -231,7 +231,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SheetCalculateDelegate != null)
@@ -269,7 +269,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SheetActivateDelegate != null)
@@ -307,7 +307,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SelectionChangingDelegate != null)
@@ -345,7 +345,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_SelectionChangeDelegate != null)
@@ -383,7 +383,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_MouseWheelDelegate != null)
@@ -421,7 +421,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_MouseUpDelegate != null)
@@ -459,7 +459,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_MouseOverDelegate != null)
@@ -497,7 +497,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_MouseOutDelegate != null)
@@ -535,7 +535,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_MouseDownDelegate != null)
@@ -573,7 +573,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_LoadCompletedDelegate != null)
@@ -611,7 +611,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_KeyUpDelegate != null)
@@ -649,7 +649,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_KeyPressDelegate != null)
@@ -687,7 +687,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_KeyDownDelegate != null)
@@ -725,7 +725,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_InitializeDelegate != null)
@@ -763,7 +763,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_EndEditDelegate != null)
@@ -801,7 +801,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_DblClickDelegate != null)
@@ -839,7 +839,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_CommandExecuteDelegate != null)
@@ -877,7 +877,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_CommandBeforeExecuteDelegate != null)
@@ -915,7 +915,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_CommandTipTextDelegate != null)
@@ -953,7 +953,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_CommandCheckedDelegate != null)
@@ -991,7 +991,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_CommandEnabledDelegate != null)
@@ -1029,7 +1029,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_ClickDelegate != null)
@@ -1067,7 +1067,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_BeforeKeyUpDelegate != null)
@@ -1105,7 +1105,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_BeforeKeyPressDelegate != null)
@@ -1143,7 +1143,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_BeforeKeyDownDelegate != null)
@@ -1181,7 +1181,7 @@ namespace OWC10 {
             }
             remove {
                 lock (this) {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     for (int index = 0; (index < count); index = (index + 1)) {
                         ISpreadsheetEventSink_SinkHelper tmpSinkHelper = ((ISpreadsheetEventSink_SinkHelper)(m_aEventSinkHelpers[index]));
                         if (((tmpSinkHelper.m_BeforeContextMenuDelegate != null)

@@ -515,7 +515,7 @@ namespace OWC10 {
                     // The count is read before RemoveAt, so after a removal it is one higher than
                     // the list size. The loop always breaks right after a removal, so the stale
                     // count is never used to index the shorter list.
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     for (
                     ; (index < count); 

@@ -78,7 +78,7 @@ namespace OWC10
             System.Threading.Monitor.Enter(this);
             try
             {
-                int Count_ = this.m_aEventSinkHelpers.Count;
+                int Count_ = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int ix_ = 0; ix_ < Count_; ix_++)
                 {
                     IRangeEvents_SinkHelper EventSink_ = (IRangeEvents_SinkHelper) this.m_aEventSinkHelpers[ix_];
