@@ -141,7 +141,7 @@ namespace MSComctlLib
             // The connection point is looked up each time Init runs because the reset after the
             // last remove drops it along with the list.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
 
             // Create a new array list.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

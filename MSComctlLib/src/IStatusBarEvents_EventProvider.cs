@@ -42,7 +42,7 @@ namespace MSComctlLib
             // A failure here throws before m_ConnectionPoint is set, so it stays null and the next
             // add tries Init again.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out rCP);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)rCP;
+            this.m_ConnectionPoint = rCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -169,20 +169,20 @@ namespace MSComctlLib
     internal ITabStripEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_OLEDragDropDelegate = (ITabStripEvents_OLEDragDropEventHandler) null;
-      this.m_OLEDragOverDelegate = (ITabStripEvents_OLEDragOverEventHandler) null;
-      this.m_OLECompleteDragDelegate = (ITabStripEvents_OLECompleteDragEventHandler) null;
-      this.m_OLESetDataDelegate = (ITabStripEvents_OLESetDataEventHandler) null;
-      this.m_OLEGiveFeedbackDelegate = (ITabStripEvents_OLEGiveFeedbackEventHandler) null;
-      this.m_OLEStartDragDelegate = (ITabStripEvents_OLEStartDragEventHandler) null;
-      this.m_BeforeClickDelegate = (ITabStripEvents_BeforeClickEventHandler) null;
-      this.m_MouseUpDelegate = (ITabStripEvents_MouseUpEventHandler) null;
-      this.m_MouseMoveDelegate = (ITabStripEvents_MouseMoveEventHandler) null;
-      this.m_MouseDownDelegate = (ITabStripEvents_MouseDownEventHandler) null;
-      this.m_KeyUpDelegate = (ITabStripEvents_KeyUpEventHandler) null;
-      this.m_KeyPressDelegate = (ITabStripEvents_KeyPressEventHandler) null;
-      this.m_KeyDownDelegate = (ITabStripEvents_KeyDownEventHandler) null;
-      this.m_ClickDelegate = (ITabStripEvents_ClickEventHandler) null;
+      this.m_OLEDragDropDelegate = null;
+      this.m_OLEDragOverDelegate = null;
+      this.m_OLECompleteDragDelegate = null;
+      this.m_OLESetDataDelegate = null;
+      this.m_OLEGiveFeedbackDelegate = null;
+      this.m_OLEStartDragDelegate = null;
+      this.m_BeforeClickDelegate = null;
+      this.m_MouseUpDelegate = null;
+      this.m_MouseMoveDelegate = null;
+      this.m_MouseDownDelegate = null;
+      this.m_KeyUpDelegate = null;
+      this.m_KeyPressDelegate = null;
+      this.m_KeyDownDelegate = null;
+      this.m_ClickDelegate = null;
     }
   }
 
@@ -231,7 +231,7 @@ namespace MSComctlLib
       // The call returns void, so a failing HRESULT is thrown as an exception. The add method then
       // exits through its finally block with nothing recorded.
       this.m_ConnectionPointContainer.FindConnectionPoint(ref uuid, out pCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) pCP;
+      this.m_ConnectionPoint = pCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -242,7 +242,7 @@ namespace MSComctlLib
     {
       // Locks on the provider itself so that adds, removes and the lazy Init never interleave
       // across threads.
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         // Lazy setup runs on the first subscription and again after the last removal cleared the
@@ -255,16 +255,16 @@ namespace MSComctlLib
         int pdwCookie = 0;
         // If Advise throws, the helper is never stored, so the list only holds helpers that hold a
         // cookie.
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         // The delegate is set after Advise returns. An event raised in between finds it null and
         // is dropped.
         eventSinkHelper.m_OLEDragDropDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -274,7 +274,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_OLEDragDrop(ITabStripEvents_OLEDragDropEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         // The count is read before RemoveAt, so count <= 1 below means the list has just become
@@ -289,7 +289,7 @@ namespace MSComctlLib
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
           // Helpers for other events hold a null delegate here, so the null check skips them
           // before Equals.
-          if (eventSinkHelper.m_OLEDragDropDelegate != null && eventSinkHelper.m_OLEDragDropDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_OLEDragDropDelegate != null && eventSinkHelper.m_OLEDragDropDelegate.Equals(eventSink))
           {
             // The helper leaves the list before Unadvise. If Unadvise throws, the list no longer
             // references that helper.
@@ -299,8 +299,8 @@ namespace MSComctlLib
             // new connection point and list.
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -313,7 +313,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -322,21 +322,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_OLEDragOver(ITabStripEvents_OLEDragOverEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OLEDragOverDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -345,7 +345,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_OLEDragOver(ITabStripEvents_OLEDragOverEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -355,14 +355,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OLEDragOverDelegate != null && eventSinkHelper.m_OLEDragOverDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_OLEDragOverDelegate != null && eventSinkHelper.m_OLEDragOverDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -373,7 +373,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -382,21 +382,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_OLECompleteDrag(ITabStripEvents_OLECompleteDragEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OLECompleteDragDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -405,7 +405,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_OLECompleteDrag(ITabStripEvents_OLECompleteDragEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -415,14 +415,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OLECompleteDragDelegate != null && eventSinkHelper.m_OLECompleteDragDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_OLECompleteDragDelegate != null && eventSinkHelper.m_OLECompleteDragDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -433,7 +433,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -442,21 +442,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_OLESetData(ITabStripEvents_OLESetDataEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OLESetDataDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -465,7 +465,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_OLESetData(ITabStripEvents_OLESetDataEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -475,14 +475,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OLESetDataDelegate != null && eventSinkHelper.m_OLESetDataDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_OLESetDataDelegate != null && eventSinkHelper.m_OLESetDataDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -493,7 +493,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -502,21 +502,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_OLEGiveFeedback(ITabStripEvents_OLEGiveFeedbackEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OLEGiveFeedbackDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -525,7 +525,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_OLEGiveFeedback(ITabStripEvents_OLEGiveFeedbackEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -535,14 +535,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OLEGiveFeedbackDelegate != null && eventSinkHelper.m_OLEGiveFeedbackDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_OLEGiveFeedbackDelegate != null && eventSinkHelper.m_OLEGiveFeedbackDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -553,7 +553,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -562,21 +562,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_OLEStartDrag(ITabStripEvents_OLEStartDragEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OLEStartDragDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -585,7 +585,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_OLEStartDrag(ITabStripEvents_OLEStartDragEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -595,14 +595,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OLEStartDragDelegate != null && eventSinkHelper.m_OLEStartDragDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_OLEStartDragDelegate != null && eventSinkHelper.m_OLEStartDragDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -613,7 +613,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -622,21 +622,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_BeforeClick(ITabStripEvents_BeforeClickEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_BeforeClickDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -645,7 +645,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_BeforeClick(ITabStripEvents_BeforeClickEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -655,14 +655,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_BeforeClickDelegate != null && eventSinkHelper.m_BeforeClickDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_BeforeClickDelegate != null && eventSinkHelper.m_BeforeClickDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -673,7 +673,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -682,21 +682,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_MouseUp(ITabStripEvents_MouseUpEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_MouseUpDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -705,7 +705,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_MouseUp(ITabStripEvents_MouseUpEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -715,14 +715,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_MouseUpDelegate != null && eventSinkHelper.m_MouseUpDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_MouseUpDelegate != null && eventSinkHelper.m_MouseUpDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -733,7 +733,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -742,21 +742,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_MouseMove(ITabStripEvents_MouseMoveEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_MouseMoveDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -765,7 +765,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_MouseMove(ITabStripEvents_MouseMoveEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -775,14 +775,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_MouseMoveDelegate != null && eventSinkHelper.m_MouseMoveDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_MouseMoveDelegate != null && eventSinkHelper.m_MouseMoveDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -793,7 +793,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -802,21 +802,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_MouseDown(ITabStripEvents_MouseDownEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_MouseDownDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -825,7 +825,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_MouseDown(ITabStripEvents_MouseDownEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -835,14 +835,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_MouseDownDelegate != null && eventSinkHelper.m_MouseDownDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_MouseDownDelegate != null && eventSinkHelper.m_MouseDownDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -853,7 +853,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -862,21 +862,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_KeyUp(ITabStripEvents_KeyUpEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_KeyUpDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -885,7 +885,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_KeyUp(ITabStripEvents_KeyUpEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -895,14 +895,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_KeyUpDelegate != null && eventSinkHelper.m_KeyUpDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_KeyUpDelegate != null && eventSinkHelper.m_KeyUpDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -913,7 +913,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -922,21 +922,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_KeyPress(ITabStripEvents_KeyPressEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_KeyPressDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -945,7 +945,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_KeyPress(ITabStripEvents_KeyPressEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -955,14 +955,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_KeyPressDelegate != null && eventSinkHelper.m_KeyPressDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_KeyPressDelegate != null && eventSinkHelper.m_KeyPressDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -973,7 +973,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -982,21 +982,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_KeyDown(ITabStripEvents_KeyDownEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_KeyDownDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -1005,7 +1005,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_KeyDown(ITabStripEvents_KeyDownEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -1015,14 +1015,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_KeyDownDelegate != null && eventSinkHelper.m_KeyDownDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_KeyDownDelegate != null && eventSinkHelper.m_KeyDownDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -1033,7 +1033,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -1042,21 +1042,21 @@ namespace MSComctlLib
     /// </summary>
     public void add_Click(ITabStripEvents_ClickEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         ITabStripEvents_SinkHelper eventSinkHelper = new ITabStripEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_ClickDelegate = eventSink;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -1065,7 +1065,7 @@ namespace MSComctlLib
     /// </summary>
     public void remove_Click(ITabStripEvents_ClickEventHandler eventSink)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
@@ -1075,14 +1075,14 @@ namespace MSComctlLib
         do
         {
           ITabStripEvents_SinkHelper eventSinkHelper = (ITabStripEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_ClickDelegate != null && eventSinkHelper.m_ClickDelegate.Equals((object) eventSink))
+          if (eventSinkHelper.m_ClickDelegate != null && eventSinkHelper.m_ClickDelegate.Equals(eventSink))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -1093,7 +1093,7 @@ namespace MSComctlLib
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -1113,7 +1113,7 @@ namespace MSComctlLib
     public void Dispose()
     {
       typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

@@ -58,7 +58,7 @@ namespace MSComctlLib
 				40
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out cPoint);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)cPoint;
+			this.m_ConnectionPoint = cPoint;
 			// A fresh list pairs with the new connection point, and its helpers hold cookies
 			// issued by that connection point.
 			this.m_aEventSinkHelpers = new ArrayList();

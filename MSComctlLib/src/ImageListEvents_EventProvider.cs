@@ -50,7 +50,7 @@ namespace MSComctlLib
         (byte) 40
       });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref uuid, out pCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) pCP;
+      this.m_ConnectionPoint = pCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -62,7 +62,7 @@ namespace MSComctlLib
     public void Dispose()
     {
       typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

@@ -70,7 +70,7 @@ namespace OWC10
             // A failure HRESULT from the component surfaces here as an exception, which leaves the
             // provider with no connection point.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-            m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             // Created only after the connection point is found, so a non-null list always has a
             // connection point to unadvise against.
             m_aEventSinkHelpers = new ArrayList();

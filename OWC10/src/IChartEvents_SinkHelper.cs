@@ -2,7 +2,7 @@ namespace OWC10
 {
     using System;
 
-    [System.Runtime.InteropServices.ClassInterfaceAttribute((System.Runtime.InteropServices.ClassInterfaceType) 0)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     internal sealed partial class IChartEvents_SinkHelper
     {
         /// <summary>

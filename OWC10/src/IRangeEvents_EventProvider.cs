@@ -4,9 +4,9 @@ namespace OWC10
     using System;
 
     /// <summary>
-    /// ClassInterfaceType 0 is None, so COM sees only the IRangeEvents interface on this sink.
+    /// With ClassInterfaceType.None, COM sees only the IRangeEvents interface on this sink.
     /// </summary>
-    [System.Runtime.InteropServices.ClassInterfaceAttribute((System.Runtime.InteropServices.ClassInterfaceType) 0)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     internal sealed class IRangeEvents_SinkHelper : OWC10.IRangeEvents
     {
         public OWC10.IRangeEvents_ChangeEventHandler m_ChangeDelegate;
@@ -38,7 +38,7 @@ namespace OWC10
             System.Runtime.InteropServices.UCOMIConnectionPoint ConnectionPoint_ = null;
             System.Guid theGUID_RangeEvents = new System.Guid(new byte[] { 99, 0x10, 0x89, 0xb8, 0, 0x2b, 0xec, 0x48, 0x95, 0x7f, 0x6d, 0xeb, 0xea, 0xde, 0x9d, 0x8b });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref theGUID_RangeEvents, out ConnectionPoint_);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint) ConnectionPoint_;
+            this.m_ConnectionPoint = ConnectionPoint_;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
