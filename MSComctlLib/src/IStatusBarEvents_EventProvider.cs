@@ -60,16 +60,16 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
                 // Advise comes first, so a failing call throws before the helper is recorded and
                 // the list never gains an entry with no cookie.
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
                 // The delegate is set after Advise; an event fired in between reaches a helper
                 // whose delegate is still null, and the helper's null check drops it.
-                obj2.m_OLEDragDropDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                helper.m_OLEDragDropDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -129,12 +129,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_OLEDragOverDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_OLEDragOverDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -182,12 +182,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_OLECompleteDragDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_OLECompleteDragDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -235,12 +235,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_OLESetDataDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_OLESetDataDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -288,12 +288,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_OLEGiveFeedbackDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_OLEGiveFeedbackDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -341,12 +341,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_OLEStartDragDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_OLEStartDragDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -394,12 +394,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_DblClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_DblClickDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -447,12 +447,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_ClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_ClickDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -500,12 +500,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_MouseUpDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_MouseUpDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -553,12 +553,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_MouseMoveDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_MouseMoveDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -606,12 +606,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_MouseDownDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_MouseDownDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -659,12 +659,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_PanelDblClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_PanelDblClickDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
@@ -712,12 +712,12 @@ namespace MSComctlLib
                 {
                     this.Init();
                 }
-                IStatusBarEvents_SinkHelper obj2 = new IStatusBarEvents_SinkHelper();
+                IStatusBarEvents_SinkHelper helper = new IStatusBarEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_PanelClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_PanelClickDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
 

@@ -1,6 +1,5 @@
 namespace OWC10
 {
-    using OWC10;
     using System;
 
     /// <summary>
@@ -35,17 +34,17 @@ namespace OWC10
 
         private void Init()
         {
-            System.Runtime.InteropServices.UCOMIConnectionPoint ConnectionPoint_ = null;
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
             System.Guid theGUID_RangeEvents = new System.Guid(new byte[] { 99, 0x10, 0x89, 0xb8, 0, 0x2b, 0xec, 0x48, 0x95, 0x7f, 0x6d, 0xeb, 0xea, 0xde, 0x9d, 0x8b });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref theGUID_RangeEvents, out ConnectionPoint_);
-            this.m_ConnectionPoint = ConnectionPoint_;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref theGUID_RangeEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
         public void add_Change(OWC10.IRangeEvents_ChangeEventHandler handler)
         {
-            int Cookie_;
-            IRangeEvents_SinkHelper EventSink_;
+            int cookie;
+            IRangeEvents_SinkHelper sinkHelper;
             // Add and remove both lock this provider, so the sink list and the connection point
             // are changed under one lock.
             System.Threading.Monitor.Enter(this);
@@ -59,13 +58,13 @@ namespace OWC10
                 }
                 // Each handler gets its own sink and its own cookie, so removing one handler
                 // leaves the others advised.
-                EventSink_ = new IRangeEvents_SinkHelper();
+                sinkHelper = new IRangeEvents_SinkHelper();
                 // Advise runs before the delegate is assigned. A Change that arrives in between
                 // finds a null delegate and is dropped.
-                this.m_ConnectionPoint.Advise(EventSink_, out Cookie_);
-                EventSink_.m_dwCookie = Cookie_;
-                EventSink_.m_ChangeDelegate = handler;
-                this.m_aEventSinkHelpers.Add(EventSink_);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ChangeDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -78,20 +77,20 @@ namespace OWC10
             System.Threading.Monitor.Enter(this);
             try
             {
-                int Count_ = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
-                for (int ix_ = 0; ix_ < Count_; ix_++)
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
+                for (int index = 0; index < count; index++)
                 {
-                    IRangeEvents_SinkHelper EventSink_ = (IRangeEvents_SinkHelper) this.m_aEventSinkHelpers[ix_];
+                    IRangeEvents_SinkHelper sinkHelper = (IRangeEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                     // Delegate equality compares target and method. A handler added twice gets two
                     // sinks, and each remove call unadvises only the first match.
-                    if ((null != EventSink_.m_ChangeDelegate) && EventSink_.m_ChangeDelegate.Equals(handler))
+                    if ((null != sinkHelper.m_ChangeDelegate) && sinkHelper.m_ChangeDelegate.Equals(handler))
                     {
-                        this.m_aEventSinkHelpers.RemoveAt(ix_);
-                        this.m_ConnectionPoint.Unadvise(EventSink_.m_dwCookie);
-                        // Count_ was read before RemoveAt, so 1 or less means the last sink just
+                        this.m_aEventSinkHelpers.RemoveAt(index);
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        // count was read before RemoveAt, so 1 or less means the last sink just
                         // went. Dropping the connection point and the list makes the next
                         // add_Change run Init again.
-                        if (Count_ <= 1)
+                        if (count <= 1)
                         {
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
@@ -106,9 +105,9 @@ namespace OWC10
             }
         }
 
-        public IRangeEvents_EventProvider(object container_) : base()
+        public IRangeEvents_EventProvider(object container) : base()
         {
-            this.m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer) container_;
+            this.m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer) container;
         }
 
         public void Dispose()
