@@ -9,27 +9,27 @@ namespace OWC10
     [Guid("F5B39A87-1480-11D3-8549-00C04FAC67D7")]
     public interface IPivotControlEvents
     {
-        void BeforeScreenTip(OWC10.ByRef a, object b);
-        void CommandBeforeExecute(object a, OWC10.ByRef b);
-        void CommandChecked(object a, OWC10.ByRef b);
-        void CommandEnabled(object a, OWC10.ByRef b);
-        void CommandExecute(object a, bool b);
-        void CommandTipText(object a, OWC10.ByRef b);
-        void BeforeContextMenu(int a, int b, OWC10.ByRef c, OWC10.ByRef d);
-        void BeforeKeyDown(int a, int b, OWC10.ByRef c);
-        void BeforeKeyPress(int a, OWC10.ByRef b);
-        void BeforeKeyUp(int a, int b, OWC10.ByRef c);
-        void DataChange(PivotDataReasonEnum a);
+        void BeforeScreenTip(OWC10.ByRef TipText, object Position);
+        void CommandBeforeExecute(object CommandSource, OWC10.ByRef Cancel);
+        void CommandChecked(object CommandSource, OWC10.ByRef CommandChecked);
+        void CommandEnabled(object CommandSource, OWC10.ByRef CommandEnabled);
+        void CommandExecute(object CommandSource, bool UICues);
+        void CommandTipText(object CommandSource, OWC10.ByRef CommandTipText);
+        void BeforeContextMenu(int X, int Y, OWC10.ByRef CommandBar, OWC10.ByRef Handled);
+        void BeforeKeyDown(int KeyCode, int Shift, OWC10.ByRef Handled);
+        void BeforeKeyPress(int KeyAscii, OWC10.ByRef Handled);
+        void BeforeKeyUp(int KeyCode, int Shift, OWC10.ByRef Handled);
+        void DataChange(PivotDataReasonEnum Reason);
         void EndEdit(bool a, OWC10.ByRef b, OWC10.ByRef c, OWC10.ByRef d);
-        void KeyDown(int a, int b);
-        void KeyPress(int a);
-        void KeyUp(int a, int b);
-        void MouseDown(int a, int b, int c, int d);
-        void MouseMove(int a, int b, int c, int d);
-        void MouseUp(int a, int b, int c, int d);
-        void PivotTableChange(PivotTableReasonEnum a);
+        void KeyDown(int KeyCode, int Shift);
+        void KeyPress(int KeyAscii);
+        void KeyUp(int KeyCode, int Shift);
+        void MouseDown(int Button, int Shift, int X, int Y);
+        void MouseMove(int Button, int Shift, int X, int Y);
+        void MouseUp(int Button, int Shift, int X, int Y);
+        void PivotTableChange(PivotTableReasonEnum Reason);
         void StartEdit(object a, object b, OWC10.ByRef c, OWC10.ByRef d, OWC10.ByRef e, OWC10.ByRef f, OWC10.ByRef g);
-        void ViewChange(PivotViewReasonEnum a);
+        void ViewChange(PivotViewReasonEnum Reason);
         void BeforeQuery();
         void OnConnect();
         void OnDisconnect();

@@ -54,103 +54,104 @@ namespace OWC10
         /// Every method below has the same shape: if the matching field is null the call does
         /// nothing, otherwise the arguments go to the handler unchanged and in the same order.
         /// </summary>
-        public void BeforeScreenTip(OWC10.ByRef a, object b)
+        public void BeforeScreenTip(OWC10.ByRef TipText, object Position)
         {
             if (this.m_BeforeScreenTipDelegate != null)
             {
                 // ByRef arguments are passed through as the same objects, so a handler that writes
                 // into one writes into the value the component reads back.
-                this.m_BeforeScreenTipDelegate(a, b);
+                this.m_BeforeScreenTipDelegate(TipText, Position);
             }
         }
 
-        public void CommandBeforeExecute(object a, OWC10.ByRef b)
+        public void CommandBeforeExecute(object CommandSource, OWC10.ByRef Cancel)
         {
             if (this.m_CommandBeforeExecuteDelegate != null)
             {
-                // Whatever the handler does to b is the component's only answer from this sink,
+                // Whatever the handler does to Cancel is the component's only answer from this sink,
                 // since the method returns nothing of its own.
-                this.m_CommandBeforeExecuteDelegate(a, b);
+                this.m_CommandBeforeExecuteDelegate(CommandSource, Cancel);
             }
         }
 
-        public void CommandChecked(object a, OWC10.ByRef b)
+        public void CommandChecked(object CommandSource, OWC10.ByRef CommandChecked)
         {
             if (this.m_CommandCheckedDelegate != null)
             {
-                this.m_CommandCheckedDelegate(a, b);
+                this.m_CommandCheckedDelegate(CommandSource, CommandChecked);
             }
         }
 
-        public void CommandEnabled(object a, OWC10.ByRef b)
+        public void CommandEnabled(object CommandSource, OWC10.ByRef CommandEnabled)
         {
             if (this.m_CommandEnabledDelegate != null)
             {
-                this.m_CommandEnabledDelegate(a, b);
+                this.m_CommandEnabledDelegate(CommandSource, CommandEnabled);
             }
         }
 
-        public void CommandExecute(object a, bool b)
+        public void CommandExecute(object CommandSource, bool UICues)
         {
             if (this.m_CommandExecuteDelegate != null)
             {
-                // Unlike CommandBeforeExecute, b arrives as a plain bool, so nothing the handler
+                // Unlike CommandBeforeExecute, UICues arrives as a plain bool, so nothing the handler
                 // does to it reaches the component.
-                this.m_CommandExecuteDelegate(a, b);
+                this.m_CommandExecuteDelegate(CommandSource, UICues);
             }
         }
 
-        public void CommandTipText(object a, OWC10.ByRef b)
+        public void CommandTipText(object CommandSource, OWC10.ByRef CommandTipText)
         {
             if (this.m_CommandTipTextDelegate != null)
             {
-                this.m_CommandTipTextDelegate(a, b);
+                this.m_CommandTipTextDelegate(CommandSource, CommandTipText);
             }
         }
 
-        public void BeforeContextMenu(int a, int b, OWC10.ByRef c, OWC10.ByRef d)
+        public void BeforeContextMenu(int X, int Y, OWC10.ByRef CommandBar, OWC10.ByRef Handled)
         {
             if (this.m_BeforeContextMenuDelegate != null)
             {
                 // The two ints and two ByRef values go through in the order received; reordering
                 // them here would hand the handler the wrong values with no compile error if their
                 // types matched.
-                this.m_BeforeContextMenuDelegate(a, b, c, d);
+                this.m_BeforeContextMenuDelegate(X, Y, CommandBar, Handled);
             }
         }
 
-        public void BeforeKeyDown(int a, int b, OWC10.ByRef c)
+        public void BeforeKeyDown(int KeyCode, int Shift, OWC10.ByRef Handled)
         {
             if (this.m_BeforeKeyDownDelegate != null)
             {
-                // Only c is ByRef; a and b are copies, so changes to them stay inside the handler.
-                this.m_BeforeKeyDownDelegate(a, b, c);
+                // Only Handled is ByRef; KeyCode and Shift are copies, so changes to them stay
+                // inside the handler.
+                this.m_BeforeKeyDownDelegate(KeyCode, Shift, Handled);
             }
         }
 
-        public void BeforeKeyPress(int a, OWC10.ByRef b)
+        public void BeforeKeyPress(int KeyAscii, OWC10.ByRef Handled)
         {
             if (this.m_BeforeKeyPressDelegate != null)
             {
-                this.m_BeforeKeyPressDelegate(a, b);
+                this.m_BeforeKeyPressDelegate(KeyAscii, Handled);
             }
         }
 
-        public void BeforeKeyUp(int a, int b, OWC10.ByRef c)
+        public void BeforeKeyUp(int KeyCode, int Shift, OWC10.ByRef Handled)
         {
             if (this.m_BeforeKeyUpDelegate != null)
             {
-                this.m_BeforeKeyUpDelegate(a, b, c);
+                this.m_BeforeKeyUpDelegate(KeyCode, Shift, Handled);
             }
         }
 
-        public void DataChange(PivotDataReasonEnum a)
+        public void DataChange(PivotDataReasonEnum Reason)
         {
             if (this.m_DataChangeDelegate != null)
             {
                 // The reason enum is passed through as it is, with no check or mapping, so values
                 // outside the named members reach the handler too.
-                this.m_DataChangeDelegate(a);
+                this.m_DataChangeDelegate(Reason);
             }
         }
 
@@ -164,61 +165,61 @@ namespace OWC10
             }
         }
 
-        public void KeyDown(int a, int b)
+        public void KeyDown(int KeyCode, int Shift)
         {
             if (this.m_KeyDownDelegate != null)
             {
-                this.m_KeyDownDelegate(a, b);
+                this.m_KeyDownDelegate(KeyCode, Shift);
             }
         }
 
-        public void KeyPress(int a)
+        public void KeyPress(int KeyAscii)
         {
             if (this.m_KeyPressDelegate != null)
             {
-                this.m_KeyPressDelegate(a);
+                this.m_KeyPressDelegate(KeyAscii);
             }
         }
 
-        public void KeyUp(int a, int b)
+        public void KeyUp(int KeyCode, int Shift)
         {
             if (this.m_KeyUpDelegate != null)
             {
-                this.m_KeyUpDelegate(a, b);
+                this.m_KeyUpDelegate(KeyCode, Shift);
             }
         }
 
-        public void MouseDown(int a, int b, int c, int d)
+        public void MouseDown(int Button, int Shift, int X, int Y)
         {
             if (this.m_MouseDownDelegate != null)
             {
                 // The four ints keep their incoming order; MouseMove and MouseUp follow the same
                 // order.
-                this.m_MouseDownDelegate(a, b, c, d);
+                this.m_MouseDownDelegate(Button, Shift, X, Y);
             }
         }
 
-        public void MouseMove(int a, int b, int c, int d)
+        public void MouseMove(int Button, int Shift, int X, int Y)
         {
             if (this.m_MouseMoveDelegate != null)
             {
-                this.m_MouseMoveDelegate(a, b, c, d);
+                this.m_MouseMoveDelegate(Button, Shift, X, Y);
             }
         }
 
-        public void MouseUp(int a, int b, int c, int d)
+        public void MouseUp(int Button, int Shift, int X, int Y)
         {
             if (this.m_MouseUpDelegate != null)
             {
-                this.m_MouseUpDelegate(a, b, c, d);
+                this.m_MouseUpDelegate(Button, Shift, X, Y);
             }
         }
 
-        public void PivotTableChange(PivotTableReasonEnum a)
+        public void PivotTableChange(PivotTableReasonEnum Reason)
         {
             if (this.m_PivotTableChangeDelegate != null)
             {
-                this.m_PivotTableChangeDelegate(a);
+                this.m_PivotTableChangeDelegate(Reason);
             }
         }
 
@@ -232,11 +233,11 @@ namespace OWC10
             }
         }
 
-        public void ViewChange(PivotViewReasonEnum a)
+        public void ViewChange(PivotViewReasonEnum Reason)
         {
             if (this.m_ViewChangeDelegate != null)
             {
-                this.m_ViewChangeDelegate(a);
+                this.m_ViewChangeDelegate(Reason);
             }
         }
 
