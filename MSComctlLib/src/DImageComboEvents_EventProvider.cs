@@ -99,9 +99,8 @@ namespace MSComctlLib {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     // Delegate equality compares target and method, so a new delegate made from
                     // the same instance method still matches.
-                    if ((((helper.m_OLEDragDropDelegate != null) 
-                                && helper.m_OLEDragDropDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_OLEDragDropDelegate != null) 
+                                && helper.m_OLEDragDropDelegate.Equals(eventSink))) {
                         // Removing by index inside the loop is fine because the loop always breaks
                         // right after.
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -156,9 +155,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_OLEDragOverDelegate != null) 
-                                && helper.m_OLEDragOverDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_OLEDragOverDelegate != null) 
+                                && helper.m_OLEDragOverDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -207,9 +205,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_OLECompleteDragDelegate != null) 
-                                && helper.m_OLECompleteDragDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_OLECompleteDragDelegate != null) 
+                                && helper.m_OLECompleteDragDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -256,9 +253,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_OLESetDataDelegate != null) 
-                                && helper.m_OLESetDataDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_OLESetDataDelegate != null) 
+                                && helper.m_OLESetDataDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -306,9 +302,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_OLEGiveFeedbackDelegate != null) 
-                                && helper.m_OLEGiveFeedbackDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_OLEGiveFeedbackDelegate != null) 
+                                && helper.m_OLEGiveFeedbackDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -355,9 +350,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_OLEStartDragDelegate != null) 
-                                && helper.m_OLEStartDragDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_OLEStartDragDelegate != null) 
+                                && helper.m_OLEStartDragDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -404,9 +398,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_KeyPressDelegate != null) 
-                                && helper.m_KeyPressDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_KeyPressDelegate != null) 
+                                && helper.m_KeyPressDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -453,9 +446,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_KeyUpDelegate != null) 
-                                && helper.m_KeyUpDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_KeyUpDelegate != null) 
+                                && helper.m_KeyUpDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -502,9 +494,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_KeyDownDelegate != null) 
-                                && helper.m_KeyDownDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_KeyDownDelegate != null) 
+                                && helper.m_KeyDownDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -551,9 +542,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_ClickDelegate != null) 
-                                && helper.m_ClickDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_ClickDelegate != null) 
+                                && helper.m_ClickDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -600,9 +590,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_DropdownDelegate != null) 
-                                && helper.m_DropdownDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_DropdownDelegate != null) 
+                                && helper.m_DropdownDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
@@ -649,9 +638,8 @@ namespace MSComctlLib {
                 int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     MSComctlLib.DImageComboEvents_SinkHelper helper = ((MSComctlLib.DImageComboEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                    if ((((helper.m_ChangeDelegate != null) 
-                                && helper.m_ChangeDelegate.Equals(eventSink)) 
-                                && true)) {
+                    if (((helper.m_ChangeDelegate != null) 
+                                && helper.m_ChangeDelegate.Equals(eventSink))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                         if ((count > 1)) {
