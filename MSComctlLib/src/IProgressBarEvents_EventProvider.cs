@@ -220,7 +220,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_OLEDragDropDelegate != null && oSink.m_OLEDragDropDelegate.Equals(handler) == true)
+                    if (oSink.m_OLEDragDropDelegate != null && oSink.m_OLEDragDropDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -309,7 +309,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_OLEDragOverDelegate != null && oSink.m_OLEDragOverDelegate.Equals(handler) == true)
+                    if (oSink.m_OLEDragOverDelegate != null && oSink.m_OLEDragOverDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -396,7 +396,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_OLECompleteDragDelegate != null && oSink.m_OLECompleteDragDelegate.Equals(handler) == true)
+                    if (oSink.m_OLECompleteDragDelegate != null && oSink.m_OLECompleteDragDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -482,7 +482,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_OLESetDataDelegate != null && oSink.m_OLESetDataDelegate.Equals(handler) == true)
+                    if (oSink.m_OLESetDataDelegate != null && oSink.m_OLESetDataDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -568,7 +568,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_OLEGiveFeedbackDelegate != null && oSink.m_OLEGiveFeedbackDelegate.Equals(handler) == true)
+                    if (oSink.m_OLEGiveFeedbackDelegate != null && oSink.m_OLEGiveFeedbackDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -652,7 +652,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_OLEStartDragDelegate != null && oSink.m_OLEStartDragDelegate.Equals(handler) == true)
+                    if (oSink.m_OLEStartDragDelegate != null && oSink.m_OLEStartDragDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -736,7 +736,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_ClickDelegate != null && oSink.m_ClickDelegate.Equals(handler) == true)
+                    if (oSink.m_ClickDelegate != null && oSink.m_ClickDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -819,7 +819,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_MouseUpDelegate != null && oSink.m_MouseUpDelegate.Equals(handler) == true)
+                    if (oSink.m_MouseUpDelegate != null && oSink.m_MouseUpDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -903,7 +903,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_MouseMoveDelegate != null && oSink.m_MouseMoveDelegate.Equals(handler) == true)
+                    if (oSink.m_MouseMoveDelegate != null && oSink.m_MouseMoveDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.
@@ -986,7 +986,7 @@ namespace MSComctlLib
 
                     // Check whether sink points to the same object as the client specified in
                     // the handler parameter.
-                    if (oSink.m_MouseDownDelegate != null && oSink.m_MouseDownDelegate.Equals(handler) == true)
+                    if (oSink.m_MouseDownDelegate != null && oSink.m_MouseDownDelegate.Equals(handler))
                     {   
                         // When RemoveAt is called, it shifts all the elements of the 
                         // ArrayList down by one to fill the hole in the list.

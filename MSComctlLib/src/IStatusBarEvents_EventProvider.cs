@@ -94,7 +94,7 @@ namespace MSComctlLib
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Helpers made for other events have a null delegate in this field and are
                         // skipped; a null value never matches.
-                        if ((helper.m_OLEDragDropDelegate != null) && (helper.m_OLEDragDropDelegate.Equals(value) == true))
+                        if ((helper.m_OLEDragDropDelegate != null) && helper.m_OLEDragDropDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             // The cookie saved on the helper at attach time is what identifies
@@ -153,7 +153,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_OLEDragOverDelegate != null) && (helper.m_OLEDragOverDelegate.Equals(value) == true))
+                        if ((helper.m_OLEDragOverDelegate != null) && helper.m_OLEDragOverDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -206,7 +206,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_OLECompleteDragDelegate != null) && (helper.m_OLECompleteDragDelegate.Equals(value) == true))
+                        if ((helper.m_OLECompleteDragDelegate != null) && helper.m_OLECompleteDragDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -259,7 +259,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_OLESetDataDelegate != null) && (helper.m_OLESetDataDelegate.Equals(value) == true))
+                        if ((helper.m_OLESetDataDelegate != null) && helper.m_OLESetDataDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -312,7 +312,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_OLEGiveFeedbackDelegate != null) && (helper.m_OLEGiveFeedbackDelegate.Equals(value) == true))
+                        if ((helper.m_OLEGiveFeedbackDelegate != null) && helper.m_OLEGiveFeedbackDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -365,7 +365,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_OLEStartDragDelegate != null) && (helper.m_OLEStartDragDelegate.Equals(value) == true))
+                        if ((helper.m_OLEStartDragDelegate != null) && helper.m_OLEStartDragDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -418,7 +418,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_DblClickDelegate != null) && (helper.m_DblClickDelegate.Equals(value) == true))
+                        if ((helper.m_DblClickDelegate != null) && helper.m_DblClickDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -471,7 +471,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_ClickDelegate != null) && (helper.m_ClickDelegate.Equals(value) == true))
+                        if ((helper.m_ClickDelegate != null) && helper.m_ClickDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -524,7 +524,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_MouseUpDelegate != null) && (helper.m_MouseUpDelegate.Equals(value) == true))
+                        if ((helper.m_MouseUpDelegate != null) && helper.m_MouseUpDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -577,7 +577,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_MouseMoveDelegate != null) && (helper.m_MouseMoveDelegate.Equals(value) == true))
+                        if ((helper.m_MouseMoveDelegate != null) && helper.m_MouseMoveDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -630,7 +630,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_MouseDownDelegate != null) && (helper.m_MouseDownDelegate.Equals(value) == true))
+                        if ((helper.m_MouseDownDelegate != null) && helper.m_MouseDownDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -683,7 +683,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_PanelDblClickDelegate != null) && (helper.m_PanelDblClickDelegate.Equals(value) == true))
+                        if ((helper.m_PanelDblClickDelegate != null) && helper.m_PanelDblClickDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -736,7 +736,7 @@ namespace MSComctlLib
                     do
                     {
                         IStatusBarEvents_SinkHelper helper = (IStatusBarEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if ((helper.m_PanelClickDelegate != null) && (helper.m_PanelClickDelegate.Equals(value) == true))
+                        if ((helper.m_PanelClickDelegate != null) && helper.m_PanelClickDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);

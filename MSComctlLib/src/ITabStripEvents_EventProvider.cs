@@ -211,22 +211,22 @@ namespace MSComctlLib
       UCOMIConnectionPoint pCP = null;
       Guid uuid = new Guid(new byte[16]
       {
-        (byte) 149,
-        (byte) 101,
-        (byte) 251,
-        (byte) 30,
-        (byte) 124,
-        (byte) 133,
-        (byte) 209,
-        (byte) 17,
-        (byte) 177,
-        (byte) 106,
-        (byte) 0,
-        (byte) 192,
-        (byte) 240,
-        (byte) 40,
-        (byte) 54,
-        (byte) 40
+        149,
+        101,
+        251,
+        30,
+        124,
+        133,
+        209,
+        17,
+        177,
+        106,
+        0,
+        192,
+        240,
+        40,
+        54,
+        40
       });
       // The call returns void, so a failing HRESULT is thrown as an exception. The add method then
       // exits through its finally block with nothing recorded.

@@ -32,22 +32,22 @@ namespace MSComctlLib
       UCOMIConnectionPoint pCP = null;
       Guid uuid = new Guid(new byte[16]
       {
-        (byte) 34,
-        (byte) 127,
-        (byte) 36,
-        (byte) 44,
-        (byte) 145,
-        (byte) 133,
-        (byte) 209,
-        (byte) 17,
-        (byte) 177,
-        (byte) 106,
-        (byte) 0,
-        (byte) 192,
-        (byte) 240,
-        (byte) 40,
-        (byte) 54,
-        (byte) 40
+        34,
+        127,
+        36,
+        44,
+        145,
+        133,
+        209,
+        17,
+        177,
+        106,
+        0,
+        192,
+        240,
+        40,
+        54,
+        40
       });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref uuid, out pCP);
       this.m_ConnectionPoint = pCP;

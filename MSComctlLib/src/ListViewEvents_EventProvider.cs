@@ -14,8 +14,8 @@ namespace MSComctlLib {
             UCOMIConnectionPoint tempConnectionPoint = null;
             // These sixteen bytes are the interface ID passed to FindConnectionPoint. They must
             // stay exactly as they are, because the lookup matches on this ID.
-            Guid g = new Guid(new byte[] { (byte)74, (byte)240, (byte)209, (byte)189, (byte)139, (byte)133, (byte)209, (byte)17, (byte)177, (byte)106,
-                    (byte)0, (byte)192, (byte)240, (byte)40, (byte)54, (byte)40 });
+            Guid g = new Guid(new byte[] { 74, 240, 209, 189, 139, 133, 209, 17, 177, 106,
+                    0, 192, 240, 40, 54, 40 });
             // A failing HRESULT from this call surfaces as an exception, which leaves Init before
             // either field is assigned.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tempConnectionPoint);
@@ -77,7 +77,7 @@ namespace MSComctlLib {
                             // delegate for the same method on the same object still matches. Sinks
                             // created by the other add_ methods leave this field null and are
                             // skipped.
-                            if (((eventSinkHelper.m_ItemCheckDelegate != null) && (eventSinkHelper.m_ItemCheckDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_ItemCheckDelegate != null) && eventSinkHelper.m_ItemCheckDelegate.Equals(eventHandler))) {
                                 // Only the first matching entry is removed. A handler added twice
                                 // has two sinks and two cookies, so it needs two remove calls.
                                 // Because the loop breaks right after RemoveAt, the shifted
@@ -147,7 +147,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_OLEDragDropDelegate != null) && (eventSinkHelper.m_OLEDragDropDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_OLEDragDropDelegate != null) && eventSinkHelper.m_OLEDragDropDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -202,7 +202,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_OLEDragOverDelegate != null) && (eventSinkHelper.m_OLEDragOverDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_OLEDragOverDelegate != null) && eventSinkHelper.m_OLEDragOverDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -256,7 +256,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_OLECompleteDragDelegate != null) && (eventSinkHelper.m_OLECompleteDragDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_OLECompleteDragDelegate != null) && eventSinkHelper.m_OLECompleteDragDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -311,7 +311,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_OLESetDataDelegate != null) && (eventSinkHelper.m_OLESetDataDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_OLESetDataDelegate != null) && eventSinkHelper.m_OLESetDataDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -365,7 +365,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_OLEGiveFeedbackDelegate != null) && (eventSinkHelper.m_OLEGiveFeedbackDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_OLEGiveFeedbackDelegate != null) && eventSinkHelper.m_OLEGiveFeedbackDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -420,7 +420,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_OLEStartDragDelegate != null) && (eventSinkHelper.m_OLEStartDragDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_OLEStartDragDelegate != null) && eventSinkHelper.m_OLEStartDragDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -475,7 +475,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_DblClickDelegate != null) && (eventSinkHelper.m_DblClickDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_DblClickDelegate != null) && eventSinkHelper.m_DblClickDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -529,7 +529,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_ClickDelegate != null) && (eventSinkHelper.m_ClickDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_ClickDelegate != null) && eventSinkHelper.m_ClickDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -584,7 +584,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_MouseUpDelegate != null) && (eventSinkHelper.m_MouseUpDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_MouseUpDelegate != null) && eventSinkHelper.m_MouseUpDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -639,7 +639,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_MouseMoveDelegate != null) && (eventSinkHelper.m_MouseMoveDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_MouseMoveDelegate != null) && eventSinkHelper.m_MouseMoveDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -693,7 +693,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_MouseDownDelegate != null) && (eventSinkHelper.m_MouseDownDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_MouseDownDelegate != null) && eventSinkHelper.m_MouseDownDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -747,7 +747,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_KeyPressDelegate != null) && (eventSinkHelper.m_KeyPressDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_KeyPressDelegate != null) && eventSinkHelper.m_KeyPressDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -802,7 +802,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_KeyUpDelegate != null) && (eventSinkHelper.m_KeyUpDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_KeyUpDelegate != null) && eventSinkHelper.m_KeyUpDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -856,7 +856,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_KeyDownDelegate != null) && (eventSinkHelper.m_KeyDownDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_KeyDownDelegate != null) && eventSinkHelper.m_KeyDownDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -911,7 +911,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_ItemClickDelegate != null) && (eventSinkHelper.m_ItemClickDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_ItemClickDelegate != null) && eventSinkHelper.m_ItemClickDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -966,7 +966,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_ColumnClickDelegate != null) && (eventSinkHelper.m_ColumnClickDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_ColumnClickDelegate != null) && eventSinkHelper.m_ColumnClickDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -1020,7 +1020,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_AfterLabelEditDelegate != null) && (eventSinkHelper.m_AfterLabelEditDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_AfterLabelEditDelegate != null) && eventSinkHelper.m_AfterLabelEditDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
@@ -1075,7 +1075,7 @@ namespace MSComctlLib {
                     if (0 < numEventSinkHelpers) {
                         do {
                             ListViewEvents_SinkHelper eventSinkHelper = (ListViewEvents_SinkHelper)this.m_aEventSinkHelpers[iCounter];
-                            if (((eventSinkHelper.m_BeforeLabelEditDelegate != null) && (eventSinkHelper.m_BeforeLabelEditDelegate.Equals(eventHandler) == true))) {
+                            if (((eventSinkHelper.m_BeforeLabelEditDelegate != null) && eventSinkHelper.m_BeforeLabelEditDelegate.Equals(eventHandler))) {
                                 this.m_aEventSinkHelpers.RemoveAt(iCounter);
                                 this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                                 if (numEventSinkHelpers > 1) {
