@@ -251,7 +251,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the OLEDragDrop event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the OLEDragDrop on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the OLEDragDrop on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_OLEDragDrop(ISliderEvents_OLEDragDropEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -327,7 +327,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the OLEDragOver event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the OLEDragOver on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the OLEDragOver on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_OLEDragOver(ISliderEvents_OLEDragOverEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -393,7 +393,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the OLECompleteDrag event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the OLECompleteDrag on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the OLECompleteDrag on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_OLECompleteDrag(ISliderEvents_OLECompleteDragEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -459,7 +459,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the OLESetData event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the OLESetData on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the OLESetData on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_OLESetData(ISliderEvents_OLESetDataEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -524,7 +524,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the OLEGiveFeedback event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the OLEGiveFeedback on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the OLEGiveFeedback on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_OLEGiveFeedback(ISliderEvents_OLEGiveFeedbackEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -588,7 +588,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the OLEStartDrag event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the OLEStartDrag on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the OLEStartDrag on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_OLEStartDrag(ISliderEvents_OLEStartDragEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -652,7 +652,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the Change event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the Change on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the Change on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_Change(ISliderEvents_ChangeEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -718,7 +718,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the Scroll event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the Scroll on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the Scroll on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_Scroll(ISliderEvents_ScrollEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -783,7 +783,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the MouseUp event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the MouseUp on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the MouseUp on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_MouseUp(ISliderEvents_MouseUpEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -848,7 +848,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the MouseMove event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the MouseMove on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the MouseMove on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_MouseMove(ISliderEvents_MouseMoveEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -912,7 +912,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the MouseDown event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the MouseDown on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the MouseDown on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_MouseDown(ISliderEvents_MouseDownEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -976,7 +976,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the KeyUp event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the KeyUp on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the KeyUp on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_KeyUp(ISliderEvents_KeyUpEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1040,7 +1040,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the KeyPress event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the KeyPress on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the KeyPress on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_KeyPress(ISliderEvents_KeyPressEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1104,7 +1104,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the KeyDown event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the KeyDown on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the KeyDown on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_KeyDown(ISliderEvents_KeyDownEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
@@ -1168,7 +1168,7 @@ namespace MSComctlLib {
         /// <summary>
         /// Remove an event handler delegate from the Click event.
         /// </summary>
-        /// <param name="value">An instance of a delegate type that references the implementation of the Click on the sink that should be unadvised from recieving event notifications.</param>
+        /// <param name="value">An instance of a delegate type that references the implementation of the Click on the sink that should be unadvised from receiving event notifications.</param>
         public void remove_Click(ISliderEvents_ClickEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {

@@ -1,7 +1,7 @@
 namespace MSComctlLib {
     using System;
     /// <summary>
-    /// Event interface for Event notification
+    /// Event provider for the toolbar's event interface
     /// </summary>
     internal sealed partial class IToolbarEvents_EventProvider : System.IDisposable {
         private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
